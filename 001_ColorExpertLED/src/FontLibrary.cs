@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+
+namespace ColorExpertLED
+{
+    class FontLibrary
+    {
+        public static System.Collections.Generic.Dictionary<string, System.Drawing.FontFamily> Families
+        {
+            get
+            {
+                // Returns null, not an empty dictionary, until Init has filled it, so callers must
+                // check for null.
+                if (fontFamily.Count == 0) return null;
+                return fontFamily;
+            }
+        }
+
+        public static bool IsInit { get { return bInit; } }
+
+        static bool bInit = false;
+
+        static System.Drawing.Text.PrivateFontCollection privateFont = new System.Drawing.Text.PrivateFontCollection();
+        public static System.Collections.Generic.Dictionary<string, System.Drawing.FontFamily> fontFamily = new Dictionary<string, System.Drawing.FontFamily>();
+
+        /// <summary>
+        /// Loads the five embedded weights, 200 to 600, in order.
+        /// </summary>
+        public static void Init()
+        {
+            List<byte[]> arrByte = new List<byte[]>();
+            arrByte.Add(ColorExpertLED.Properties.Resources.QuavilorOne200);
+            arrByte.Add(ColorExpertLED.Properties.Resources.QuavilorOne300);
+            arrByte.Add(ColorExpertLED.Properties.Resources.QuavilorOne400);
+            arrByte.Add(ColorExpertLED.Properties.Resources.QuavilorOne500);
+            arrByte.Add(ColorExpertLED.Properties.Resources.QuavilorOne600);
+
+            foreach (var fontData in arrByte)
+            {
+                // AddMemoryFont takes a pointer and length, so each resource is copied into
+                // unmanaged memory first.
+                IntPtr dat = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(fontData.Length);
+                System.Runtime.InteropServices.Marshal.Copy(fontData, 0, dat, fontData.Length);
+                privateFont.AddMemoryFont(dat, fontData.Length);
+                System.Runtime.InteropServices.Marshal.FreeCoTaskMem(dat);
+            }
+
+            // Keys are bound by position in Families, so if the collection holds fewer than five
+            // families, an index here throws and IsInit stays false.
+            fontFamily["S200"] = privateFont.Families[0];
+            fontFamily["S300"] = privateFont.Families[1];
+            fontFamily["S400"] = privateFont.Families[2];
+            fontFamily["S500"] = privateFont.Families[3];
+            fontFamily["S600"] = privateFont.Families[4];
+
+            bInit = true;
+        }
+    }
+}
