@@ -1,4 +1,3 @@
-using EDSDKLib;
 using System;
 using System.Windows.Forms;
 

@@ -15,6 +15,29 @@ namespace ColorExpertLED
         }
     }
 
+    /// <summary>
+    /// One cabinet of a layout file: id, pixel position and size, and the size of its modules.
+    /// </summary>
+    public class Cabinet
+    {
+        public int id;
+        public int cx;
+        public int cy;
+        public int cWidth;
+        public int cHeight;
+        public int mWidth;
+        public int mHeight;
+
+        public Cabinet(int id)
+        {
+            this.id = id;
+        }
+
+        public int ModuleCol { get { return cWidth / mWidth; } }
+        public int ModuleRow { get { return cHeight / mHeight; } }
+        public int ModuleCount { get { return ModuleCol * ModuleRow; } }
+    }
+
     public class CabinetLayout
     {
         public int Row;

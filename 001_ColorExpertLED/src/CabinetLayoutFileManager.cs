@@ -179,7 +179,7 @@ namespace ColorExpertLED
                     }
                     catch
                     {
-                        MessageBox.Show("File name is not matching with pattern");
+                        MessageBox.ShowMessageBox("File name is not matching with pattern");
                         mainForm.Cursor = currentCursor;
                         return false;
                     }
@@ -334,7 +334,7 @@ namespace ColorExpertLED
                         }
                     }catch(Exception e)
                     {
-                        MessageBox.Show("File is not valid "+e.Message);
+                        MessageBox.ShowMessageBox("File is not valid "+e.Message);
                         mainForm.Cursor = currentCursor;
                         return false;
                     }

@@ -280,7 +280,7 @@ namespace ColorExpertLED
                     moduleIPAddreInt += (int)Math.Pow(2, i);
                 }
 
-                string TargetFileDestination = string.Format(@"{0}\CH{1}\C{2}", destPath, Ch_num, cabinet.id);
+                string TargetFileDestination = Path.Combine(destPath, string.Format("CH{0}", Ch_num), string.Format("C{0}", cabinet.id));
 
                 //generate folder is not exist
                 if (!Directory.Exists(TargetFileDestination))
@@ -291,7 +291,7 @@ namespace ColorExpertLED
 
      
                 string inFileName = string.Format("CAL_CH{0}_C{1}_M{2:X8}",Ch_num, cabinet.id, moduleIPAddreInt);
-                StreamWriter cabiInfoFileWriter = new StreamWriter(string.Format(@"{0}\{1}.txt", TargetFileDestination, inFileName));
+                StreamWriter cabiInfoFileWriter = new StreamWriter(Path.Combine(TargetFileDestination, inFileName + ".txt"));
 
                 for(int row=0;row<cabinet.ModuleRow;row++)
                 {
@@ -357,7 +357,7 @@ namespace ColorExpertLED
                 cabiInfoFileWriter.Flush();
                 cabiInfoFileWriter.Close();
                 //write filename to info.txt for referencing
-                cabiInfoFileWriter = new StreamWriter(string.Format(@"{0}\info.txt", TargetFileDestination), true);
+                cabiInfoFileWriter = new StreamWriter(Path.Combine(TargetFileDestination, "info.txt"), true);
                 cabiInfoFileWriter.Write(inFileName);
                 cabiInfoFileWriter.Flush();
                 cabiInfoFileWriter.Close();

@@ -6,14 +6,10 @@ using System.IO;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
-using MatrixMath;
 using System.Resources;
 using System.Reflection;
-using EDSDKLib;
-using CASDK2Net;
 using OpenCvSharp;
 using ColorExpertLED;
-using ColorExpertLED.ColorComaper;
 using OpenCvSharp.Extensions;
 
 namespace ColorExpertLED
@@ -216,7 +212,7 @@ namespace ColorExpertLED
                     // Each pattern is held for 1 s before it is measured.
                     Thread.Sleep(1000);
                     Logger.WriteLine("Measuring....");
-                    if (colorimeter.SdkType == ColorimeterSdk.COLORIMETER)
+                    if (colorimeter.SdkType == SDK_TYPE.CA_SDK)
                     {
                         colorimeter.DoMeasurement(bf);
                         Logger.WriteLine("Measure....Result X:{0:F5} Y:{1:F5} Z:{2:F5} cct:{3:F5} duv:{4:F5} ", bf[0], bf[1], bf[2], bf[3], bf[4]);
@@ -237,7 +233,7 @@ namespace ColorExpertLED
                     Thread.Sleep(1000);
                     Logger.WriteLine("Measuring...");
 
-                    if (colorimeter.SdkType == ColorimeterSdk.COLORIMETER)
+                    if (colorimeter.SdkType == SDK_TYPE.CA_SDK)
                     {
                         colorimeter.DoMeasurement(gf);
                         Logger.WriteLine("Measure....Result X:{0:F5} Y:{1:F5} Z:{2:F5} cct:{3:F5} duv:{4:F5} ", gf[0], gf[1], gf[2], gf[3], gf[4]);
@@ -255,7 +251,7 @@ namespace ColorExpertLED
                     sBox.SetRedScreen();
                     Thread.Sleep(1000);
                     Logger.WriteLine("Measuring...");
-                    if (colorimeter.SdkType == ColorimeterSdk.COLORIMETER)
+                    if (colorimeter.SdkType == SDK_TYPE.CA_SDK)
                     {
 
                         colorimeter.DoMeasurement(rf);
@@ -274,7 +270,7 @@ namespace ColorExpertLED
                     sBox.SetWhiteScreen();
                     Thread.Sleep(1000);
                     Logger.WriteLine("Measuring...");
-                    if (colorimeter.SdkType == ColorimeterSdk.COLORIMETER)
+                    if (colorimeter.SdkType == SDK_TYPE.CA_SDK)
                     {
 
                         colorimeter.DoMeasurement(wf);
@@ -293,7 +289,7 @@ namespace ColorExpertLED
                     if (parameters.calibrationMode == ColorimeterPage.CalibrationMode.PRIMARY_COLOR)
                     {
                         Logger.WowWriteLine("START LuminanceCalibration ");
-                        if (colorimeter.SdkType == ColorimeterSdk.COLORIMETER)
+                        if (colorimeter.SdkType == SDK_TYPE.CA_SDK)
                         {
                             //색차계 전용 (float형)
                             LEDCalibration.luminanceCalibration(masterCabinet, ref parameters, rf, gf, bf, wf, colorimeter, this);
@@ -308,7 +304,7 @@ namespace ColorExpertLED
                     else
                     {
                         Logger.WowWriteLine("START Calibration(W/B or Gamut ");
-                        if (colorimeter.SdkType == ColorimeterSdk.COLORIMETER)
+                        if (colorimeter.SdkType == SDK_TYPE.CA_SDK)
                         {
                             //색차계
                             LEDCalibration.Calibration(masterCabinet, ref parameters, rf, gf, bf, wf, colorimeter, this);
@@ -364,7 +360,7 @@ namespace ColorExpertLED
             }
 
             string strFileName = String.Format("Group{0}_ModuleCorrectionCC.txt", masterCabinet.GroupID);
-            StreamWriter sw = new StreamWriter(strFolderPath + "\\" + strFileName);    // 결과 저장 CC 파일
+            StreamWriter sw = new StreamWriter(Path.Combine(strFolderPath, strFileName));    // 결과 저장 CC 파일
             int[] matrix = param.CCMatrixResult;
 
             sw.WriteLine("<ModuleRGB>");

@@ -1,4 +1,3 @@
-using CA_SDK2Net;
 namespace ColorExpertLED
 {
     /// <summary>

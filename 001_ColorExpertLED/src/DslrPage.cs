@@ -1,5 +1,4 @@
 using ColorExpertLED.Controls;
-using ColorExpertLED.Electro.SBOX;
 using ColorExpertLED.Popup;
 using ColorExpertLED.Properties;
 using EOSDigital.API;
@@ -544,7 +543,7 @@ namespace ColorExpertLED
             // This is the same file the 1st calibration shows after it completes.
             patternForm.displayBitmap(Path.Combine(
                 Settings.Default.DSLR_PATH,
-                "before_aging\\compensation_img.bmp"));
+                "before_aging", "compensation_img.bmp"));
         }
 
         private void liveViewCheckbox_CheckedChanged(object sender, EventArgs e)
@@ -701,8 +700,8 @@ namespace ColorExpertLED
         private void firstCalibrationButton_Click(object sender, EventArgs e)
         {
             // Both aging folders are made under DSLR_PATH before the popup runs.
-            string calibrationBeforePath = Properties.Settings.Default.DSLR_PATH + @"\before_aging";
-            string calibrationAfterPath = Properties.Settings.Default.DSLR_PATH + @"\after_aging";
+            string calibrationBeforePath = Path.Combine(Properties.Settings.Default.DSLR_PATH, "before_aging");
+            string calibrationAfterPath = Path.Combine(Properties.Settings.Default.DSLR_PATH, "after_aging");
             if (!Directory.Exists(calibrationBeforePath))
             {
                 Directory.CreateDirectory(calibrationBeforePath);
@@ -733,7 +732,7 @@ namespace ColorExpertLED
             {
                 patternForm.displayBitmap(Path.Combine(
                 Settings.Default.DSLR_PATH,
-                "before_aging\\compensation_img.bmp"));
+                "before_aging", "compensation_img.bmp"));
                 MessageBox.ShowMessageBox("1st calibration is completed.");
             }
         }
@@ -742,8 +741,8 @@ namespace ColorExpertLED
         #region Second only Calibration Function
         private void secondCalibrationButton_Click(object sender, EventArgs e)
         {
-            string calibrationBeforePath = Properties.Settings.Default.DSLR_PATH + @"\before_aging";
-            string calibrationAfterPath = Properties.Settings.Default.DSLR_PATH + @"\after_aging";
+            string calibrationBeforePath = Path.Combine(Properties.Settings.Default.DSLR_PATH, "before_aging");
+            string calibrationAfterPath = Path.Combine(Properties.Settings.Default.DSLR_PATH, "after_aging");
             if (!Directory.Exists(calibrationBeforePath))
             {
                 Directory.CreateDirectory(calibrationBeforePath);

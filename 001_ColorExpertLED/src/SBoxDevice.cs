@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using CASDK2Net;
 
 namespace ColorExpertLED
 {
@@ -182,9 +181,9 @@ namespace ColorExpertLED
                                 var targetMasterCabinet = masterCabinets[nextTargetGroupID];
                                 if(refMasterCabinet.cabinetLayout.Row == targetMasterCabinet.cabinetLayout.Row)
                                 {
-                                    var refCabinetLoc = refMasterCabinet.cabinetLayout.CabinetLocation(refCabinetID);
+                                    var refMasterCabinetLoc = refMasterCabinet.cabinetLayout.CabinetLocation(refCabinetID);
                                     targetGroupID = nextTargetGroupID;
-                                    var targetCabinet = targetMasterCabinet.cabinetLayout.getCabinetByXY(new RowCol(refCabinetLoc.row, 0));
+                                    var targetCabinet = targetMasterCabinet.cabinetLayout.getCabinetByXY(new RowCol(refMasterCabinetLoc.row, 0));
                                     targetCabinetID = targetCabinet.id;
                                     if(refModuleCabinet.ModuleCol == targetCabinet.ModuleCol &&
                                         refModuleCabinet.ModuleRow == targetCabinet.ModuleRow)

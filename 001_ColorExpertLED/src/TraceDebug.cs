@@ -30,7 +30,7 @@ namespace ColorExpertLED
 
             // Opens in append mode, so earlier runs stay in the file; the path is relative to the
             // working directory.
-            streamWriter = new StreamWriter(workFolder+@"\TRACE_log.txt", true);
+            streamWriter = new StreamWriter(Path.Combine(workFolder, "TRACE_log.txt"), true);
 
             WriteLine("Init Logger");
         }

@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CustomLabelBox;
-using ColoredProgress;
-using CMath;
-using MPIControler;
 using ScrollAblePanel;
 
 
@@ -106,7 +102,7 @@ namespace ColorExpertLED.Popup
 
         private void InitializeComponent()
         {
-            this.HelpPopUpCloseButton = new CustomLabelBox.ImageTextButton();
+            this.HelpPopUpCloseButton = new ColorExpertLED.ImageTextButton();
             this.HelpPopUpVersionTitle = new System.Windows.Forms.Label();
             this.HelpPopUpOpenSourceLicenceTitle = new System.Windows.Forms.Label();
             this.HelpPopUpCapyrightTitle = new System.Windows.Forms.Label();
