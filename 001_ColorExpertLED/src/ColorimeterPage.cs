@@ -128,13 +128,9 @@ namespace ColorExpertLED
             for (int i = 0; i < list.Count; i++)
             {
                 if (list[i].IP == mainForm.currentSboxIP)
-                {
-                    SelectedSBox = list[i];
                     currentSelectedSboxIndex = i;
-                }
             }
-            if (SelectedSBox == null)
-                SelectedSBox = list[0];
+            SelectedSBox = list[currentSelectedSboxIndex];
             if (list.Count == 1)
             {
                 controlBoxList.Visible = false;

@@ -45,13 +45,19 @@ namespace ColorExpertLED
                 System.Runtime.InteropServices.Marshal.FreeCoTaskMem(dat);
             }
 
+            // libgdiplus (Mono) can neither measure nor draw a font of a private collection, so
+            // there each family is taken by its name from the installed fonts.
+            System.Drawing.FontFamily[] families = privateFont.Families;
+            if (Type.GetType("Mono.Runtime") != null)
+                families = Array.ConvertAll(families, f => new System.Drawing.FontFamily(f.Name));
+
             // Keys are bound by position in Families, so if the collection holds fewer than five
             // families, an index here throws and IsInit stays false.
-            fontFamily["S200"] = privateFont.Families[0];
-            fontFamily["S300"] = privateFont.Families[1];
-            fontFamily["S400"] = privateFont.Families[2];
-            fontFamily["S500"] = privateFont.Families[3];
-            fontFamily["S600"] = privateFont.Families[4];
+            fontFamily["S200"] = families[0];
+            fontFamily["S300"] = families[1];
+            fontFamily["S400"] = families[2];
+            fontFamily["S500"] = families[3];
+            fontFamily["S600"] = families[4];
 
             bInit = true;
         }

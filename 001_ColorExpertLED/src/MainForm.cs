@@ -80,7 +80,7 @@ namespace ColorExpertLED
 
         private void helpButton_Click(object sender, EventArgs e)
         {
-            ShowPopup(new HelpPopup(Application.ProductVersion));
+            ShowPopup(new HelpPopup(typeof(MainForm).Assembly.GetName().Version.ToString()));
         }
     }
 }

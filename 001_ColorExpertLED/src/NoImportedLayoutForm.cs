@@ -26,13 +26,6 @@ namespace ColorExpertLED
             Show();
         }
 
-        private void NoImportedLayoutForm_Load(object sender, EventArgs e)
-        {
-            // The program's own fonts when they are loaded; the designer fonts otherwise.
-            if (FontLibrary.Families != null)
-                messageLabel.Font = new Font(FontLibrary.Families["S400"], 14F, GraphicsUnit.Pixel);
-        }
-
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
@@ -123,7 +116,6 @@ namespace ColorExpertLED
             this.Name = "NoImportedLayoutForm";
             this.ShowInTaskbar = false;
             this.Text = "NoImportedLayoutForm";
-            this.Load += new System.EventHandler(this.NoImportedLayoutForm_Load);
             this.centerPanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -38,7 +38,10 @@ namespace ColorExpertLED
         public static void close()
         {
             if (streamWriter != null)
+            {
                 streamWriter.Close();
+                streamWriter = null;
+            }
         }
 
         /// <summary>

@@ -23,12 +23,6 @@ namespace ColorExpertLED
         {
             InitializeComponent();
             this.sbox = sbox;
-            // The program's own fonts when they are loaded; the designer fonts otherwise.
-            if (FontLibrary.Families != null)
-            {
-                groupLabelFont = new Font(FontLibrary.Families["S500"], 16F, GraphicsUnit.Pixel);
-                cabinetIdFont = new Font(FontLibrary.Families["S400"], 14F, GraphicsUnit.Pixel);
-            }
 
             int groupCount = Math.Max(1, sbox.MasterCabinets.Count);
             int columns = Math.Min(2, groupCount);

@@ -143,10 +143,10 @@ namespace ColorExpertLED.Tests
             OpenAndConnect();
             Ui.Run(() =>
             {
-                Find<TextBox>("PatternWindowWidthTextBox").Text = "40";
-                Find<TextBox>("PatternWindowHeightTextBox").Text = "30";
-                Find<TextBox>("pixelIntervalColTextbox").Text = "4";
-                Find<TextBox>("pixelIntervalRowTextbox").Text = "4";
+                Find<Control>("PatternWindowWidthTextBox").Text = "40";
+                Find<Control>("PatternWindowHeightTextBox").Text = "30";
+                Find<Control>("pixelIntervalColTextbox").Text = "4";
+                Find<Control>("pixelIntervalRowTextbox").Text = "4";
                 Ui.Click(Find<Control>("checkPixelButton"));
                 Application.DoEvents();
                 // Take Photo waits on this thread until the photo is downloaded.
@@ -246,9 +246,9 @@ namespace ColorExpertLED.Tests
             {
                 page.Camera.Disconnected += (s, e) => disconnected++;
                 // One minute of aging keeps the pass waiting when the camera goes.
-                Find<TextBox>("agingTimeTextBox").Text = "1";
-                Find<TextBox>("PatternWindowWidthTextBox").Text = "40";
-                Find<TextBox>("PatternWindowHeightTextBox").Text = "30";
+                Find<Control>("agingTimeTextBox").Text = "1";
+                Find<Control>("PatternWindowWidthTextBox").Text = "40";
+                Find<Control>("PatternWindowHeightTextBox").Text = "30";
                 Find<CheckBox>("liveViewCheckbox").Checked = true;
             });
             Ui.Begin(() => Ui.Click(Find<Control>("firstCalibrationButton")));

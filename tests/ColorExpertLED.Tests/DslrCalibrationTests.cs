@@ -49,60 +49,50 @@ namespace ColorExpertLED.Tests
         }
 
         /// <summary>
-        /// A page with the connected stand-in camera, the tiny layout and the pattern settings, the
-        /// download folder in DSLR_PATH, and a pass option for it.
+        /// The main window with the tiny layout imported and the stand-in camera connected through
+        /// the page's prompt, the pattern settings typed in, and DSLR_PATH in a fresh folder.
         /// </summary>
         sealed class Bench : IDisposable
         {
+            public MainForm form;
             public DslrPage page;
             public Camera camera;
-            public DslrPage.CalibrationOption option;
-            public string baseDir = NewDir();
+            public string dslrPath = NewDir();
+            public List<string> messages = new List<string>();
             readonly string oldPath = Properties.Settings.Default.DSLR_PATH;
 
-            public Bench(int interval, string color = "Red", int agingTime = 0)
+            public Bench(int interval, int agingTime = 0)
             {
-                Properties.Settings.Default.DSLR_PATH = Path.Combine(baseDir, "download");
-                Directory.CreateDirectory(Properties.Settings.Default.DSLR_PATH);
+                Properties.Settings.Default.DSLR_PATH = dslrPath;
                 Ui.Run(() =>
                 {
-                    page = new DslrPage();
-                    IntPtr handle = page.Handle;
+                    form = new MainForm();
+                    form.SBoxs.Add("127.0.0.1", TinyLayout());
+                    form.currentSboxIP = "127.0.0.1";
+                    form.Show();
+                    Application.DoEvents();
+                    page = form.dslrPage;
+                    Ui.Click(Ui.Find<Control>(page, "connectButton"));
+                    camera = page.canonAPI.GetCameraList()[0];
                     Ui.Find<Control>(page, "pixelIntervalColTextbox").Text = interval.ToString();
                     Ui.Find<Control>(page, "pixelIntervalRowTextbox").Text = interval.ToString();
                     Ui.Find<Control>(page, "PatternWindowWidthTextBox").Text = W.ToString();
                     Ui.Find<Control>(page, "PatternWindowHeightTextBox").Text = H.ToString();
                     Ui.Find<Control>(page, "colorLevelTextbox").Text = "200";
-                    Ui.Find<ComboBox>(page, "calibrationModeComboBox").SelectedItem = color;
-                    camera = new CanonAPI().GetCameraList()[0];
-                    DslrDevice device = new DslrDevice(camera);
-                    Assert.True(device.connect());
-                    page.Camera = device;
-                    page.SelectedSBox = TinyLayout();
+                    Ui.Find<Control>(page, "agingTimeTextBox").Text = agingTime.ToString();
+                    Ui.Find<ComboBox>(page, "calibrationModeComboBox").SelectedItem = "Red";
                 });
-                option = new DslrPage.CalibrationOption
-                {
-                    ledSize = new Size(W, H),
-                    pixelInterval = new System.Drawing.Point(interval, interval),
-                    pixcelSize = 1,
-                    minRGB = 1,
-                    calibrationMode = Ui.Run(() => page.SelectedCalibrationMode),
-                    colorLevel = 200,
-                    baseDir = baseDir,
-                    agingTime = agingTime,
-                    calibrationType = CalibrationType.FIRST_CALIBRATION,
-                };
+                Assert.NotNull(page.Camera);
                 Ui.TakeMessages();
             }
 
-            /// <summary>Shows the popup as the page does, with the page's disconnect hook on it.</summary>
-            public DSLRCalibrationProgressPopup Start()
+            /// <summary>Clicks the page's button and returns the progress popup it opens.</summary>
+            public DSLRCalibrationProgressPopup Start(string button = "firstCalibrationButton")
             {
-                DSLRCalibrationProgressPopup popup = Ui.Run(() => new DSLRCalibrationProgressPopup(page, option));
-                typeof(DslrPage).GetField("progress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(page, popup);
-                Ui.Begin(() => popup.ShowDialog());
-                Assert.True(Ui.WaitFor(() => popup.Visible));
-                return popup;
+                Ui.Begin(() => Ui.Click(Ui.Find<Control>(page, button)));
+                Func<DSLRCalibrationProgressPopup> shown = () => Application.OpenForms.OfType<DSLRCalibrationProgressPopup>().FirstOrDefault(p => p.Visible);
+                Assert.True(Ui.WaitFor(() => shown() != null));
+                return Ui.Run(shown);
             }
 
             public string Finish(DSLRCalibrationProgressPopup popup)
@@ -111,15 +101,21 @@ namespace ColorExpertLED.Tests
                 return popup.PopupResult;
             }
 
+            /// <summary>Waits for a message box with the text, keeping every message seen.</summary>
+            public bool WaitMessage(Func<string, bool> match)
+            {
+                return Ui.WaitFor(() => { messages.AddRange(Ui.TakeMessages()); return messages.Any(match); });
+            }
+
             public void Dispose()
             {
                 Ui.Run(() =>
                 {
                     page.patternForm.Dispose();
-                    page.Dispose();
+                    form.Dispose();
                 });
                 Properties.Settings.Default.DSLR_PATH = oldPath;
-                Directory.Delete(baseDir, true);
+                Directory.Delete(dslrPath, true);
             }
         }
 
@@ -129,11 +125,11 @@ namespace ColorExpertLED.Tests
         }
 
         [OpenCvFact]
-        public void FirstPassCompensatesTheGainOfEachBlock()
+        public void PassesCompensateTheGainOfEachBlockAndShowTheResults()
         {
             using (Bench bench = new Bench(2))
             {
-                string gainPath = Path.Combine(bench.baseDir, "gain.bmp");
+                string gainPath = Path.Combine(bench.dslrPath, "gain.bmp");
                 using (Bitmap gain = new Bitmap(W, H))
                 {
                     for (int y = 0; y < H; y++)
@@ -148,45 +144,70 @@ namespace ColorExpertLED.Tests
                 try
                 {
                     Assert.Equal("COMPLETE", bench.Finish(bench.Start()));
+                    Assert.True(bench.WaitMessage(m => m == "1st calibration is completed."));
+                    Assert.Equal(new[] { "1st calibration is completed." }, bench.messages);
+
+                    string pass = Path.Combine(bench.dslrPath, "before_aging");
+                    foreach (string photo in new[] { "R0_C0.bmp", "R0_C1.bmp", "R1_C0.bmp", "R1_C1.bmp" })
+                        Assert.True(File.Exists(Path.Combine(pass, photo)), photo);
+                    Assert.Equal(new[] { "gain.bmp" }, Directory.GetFiles(bench.dslrPath).Select(Path.GetFileName));
+
+                    // The gain image holds grey levels, so the lowest gain is the darkest level.
+                    float lowest = Enumerable.Range(0, W * H).Min(i => (float)Math.Round(255 * Gain(i % W, i / W)));
+                    string[] lines = File.ReadAllLines(Path.Combine(pass, "compensation.txt"));
+                    Assert.Equal("compensation 16 8", lines[0]);
+                    Assert.Equal(W * H + 1, lines.Length);
+                    Bitmap shown = Ui.Run(() => new Bitmap(bench.page.patternForm.BackgroundImage));
+                    using (Bitmap img = new Bitmap(Path.Combine(pass, "compensation_img.bmp")))
+                    {
+                        Assert.Equal(new Size(W, H), img.Size);
+                        for (int y = 0; y < H; y++)
+                            for (int x = 0; x < W; x++)
+                            {
+                                float expected = lowest / (float)Math.Round(255 * Gain(x, y));
+                                string[] rgb = lines[1 + y * W + x].Split(' ');
+                                Assert.InRange(float.Parse(rgb[0]), expected - 0.01f, expected + 0.01f);
+                                Assert.Equal("1 1", rgb[1] + " " + rgb[2]);
+                                Color c = img.GetPixel(x, y);
+                                Assert.InRange(c.R, 200 * expected - 2, 200 * expected + 2);
+                                Assert.Equal(0, c.G + c.B);
+                                // The pattern window shows the compensation image after the pass.
+                                Assert.Equal(c.ToArgb(), shown.GetPixel(x, y).ToArgb());
+                            }
+                    }
+                    shown.Dispose();
+
+                    foreach (int id in new[] { 1, 2 })
+                    {
+                        string dir = Path.Combine(pass, "CH1", "C" + id);
+                        string name = "CAL_CH1_C" + id + "_M0000000F";
+                        Assert.Equal(name, File.ReadAllText(Path.Combine(dir, "info.txt")));
+                        Assert.Equal(4 * 16, File.ReadAllText(Path.Combine(dir, name + ".txt")).Split('\n').Length);
+                    }
+
+                    // The 2nd pass fills after_aging, then the results show both images.
+                    Assert.Equal("COMPLETE", bench.Finish(bench.Start("secondCalibrationButton")));
+                    Assert.True(File.Exists(Path.Combine(bench.dslrPath, "after_aging", "CH1", "C2", "info.txt")));
+                    Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<DSLRCalibrationCompletePopup>().Any(p => p.Visible)));
+                    Ui.Run(() =>
+                    {
+                        DSLRCalibrationCompletePopup results = Application.OpenForms.OfType<DSLRCalibrationCompletePopup>().First();
+                        foreach (string name in new[] { "before", "after" })
+                        {
+                            PictureBox box = Ui.Find<PictureBox>(results, name + "PictureBox");
+                            Assert.Equal(new Size(320, 160), box.Size);
+                            using (Bitmap image = new Bitmap(box.Image))
+                            using (Bitmap file = new Bitmap(Path.Combine(bench.dslrPath, name + "_aging", "compensation_img.bmp")))
+                                for (int i = 0; i < W * H; i++)
+                                    Assert.Equal(file.GetPixel(i % W, i / W).ToArgb(), image.GetPixel(i % W, i / W).ToArgb());
+                        }
+                        Ui.Click(Ui.Find<Control>(results, "closeButton"));
+                    });
+                    Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<DSLRCalibrationCompletePopup>().Any(p => p.Visible)));
                 }
                 finally
                 {
                     Environment.SetEnvironmentVariable("EOS_GAIN_IMAGE", null);
-                }
-                Assert.Empty(Ui.TakeMessages());
-
-                string pass = Path.Combine(bench.baseDir, "before_aging");
-                foreach (string photo in new[] { "R0_C0.bmp", "R0_C1.bmp", "R1_C0.bmp", "R1_C1.bmp" })
-                    Assert.True(File.Exists(Path.Combine(pass, photo)), photo);
-                Assert.Empty(Directory.GetFiles(Properties.Settings.Default.DSLR_PATH));
-
-                // The gain image is grey levels, so the lowest gain is the darkest pixel's level.
-                float lowest = Enumerable.Range(0, W * H).Min(i => (float)Math.Round(255 * Gain(i % W, i / W)));
-                string[] lines = File.ReadAllLines(Path.Combine(pass, "compensation.txt"));
-                Assert.Equal("compensation 16 8", lines[0]);
-                Assert.Equal(W * H + 1, lines.Length);
-                using (Bitmap img = new Bitmap(Path.Combine(pass, "compensation_img.bmp")))
-                {
-                    Assert.Equal(new Size(W, H), img.Size);
-                    for (int y = 0; y < H; y++)
-                        for (int x = 0; x < W; x++)
-                        {
-                            float expected = lowest / (float)Math.Round(255 * Gain(x, y));
-                            string[] rgb = lines[1 + y * W + x].Split(' ');
-                            Assert.InRange(float.Parse(rgb[0]), expected - 0.01f, expected + 0.01f);
-                            Assert.Equal("1 1", rgb[1] + " " + rgb[2]);
-                            Color c = img.GetPixel(x, y);
-                            Assert.InRange(c.R, 200 * expected - 2, 200 * expected + 2);
-                            Assert.Equal(0, c.G + c.B);
-                        }
-                }
-
-                foreach (int id in new[] { 1, 2 })
-                {
-                    string dir = Path.Combine(pass, "CH1", "C" + id);
-                    string name = "CAL_CH1_C" + id + "_M0000000F";
-                    Assert.Equal(name, File.ReadAllText(Path.Combine(dir, "info.txt")));
-                    Assert.Equal(4 * 16, File.ReadAllText(Path.Combine(dir, name + ".txt")).Split('\n').Length);
                 }
             }
         }
@@ -197,8 +218,8 @@ namespace ColorExpertLED.Tests
             using (Bench bench = new Bench(1))
             {
                 Assert.Equal("STOP", bench.Finish(bench.Start()));
-                Assert.Contains(Ui.TakeMessages(), m => m.StartsWith("1 spots found in R0_C0.bmp, 128 expected") && m.Contains("cannot be told apart"));
-                Assert.False(File.Exists(Path.Combine(bench.baseDir, "before_aging", "compensation.txt")));
+                Assert.True(bench.WaitMessage(m => m.StartsWith("1 spots found in R0_C0.bmp, 128 expected") && m.Contains("cannot be told apart")));
+                Assert.False(File.Exists(Path.Combine(bench.dslrPath, "before_aging", "compensation.txt")));
             }
         }
 
@@ -213,7 +234,7 @@ namespace ColorExpertLED.Tests
                 Assert.Equal(60 + 4 * 2 + 1, Ui.Run(() => bar.Maximum));
                 Ui.Run(() => Ui.Click(Ui.Find<Control>(popup, "stopButton")));
                 Assert.Equal("STOP", bench.Finish(popup));
-                Assert.Empty(Directory.GetFiles(bench.baseDir, "*.bmp", SearchOption.AllDirectories));
+                Assert.Empty(Directory.GetFiles(bench.dslrPath, "*.bmp", SearchOption.AllDirectories));
             }
         }
 
@@ -223,11 +244,11 @@ namespace ColorExpertLED.Tests
             using (Bench bench = new Bench(2))
             {
                 DSLRCalibrationProgressPopup popup = bench.Start();
-                Assert.True(Ui.WaitFor(() => File.Exists(Path.Combine(bench.baseDir, "before_aging", "R0_C0.bmp"))));
+                Assert.True(Ui.WaitFor(() => File.Exists(Path.Combine(bench.dslrPath, "before_aging", "R0_C0.bmp"))));
                 bench.camera.SwitchOff();
                 Assert.Equal("STOP", bench.Finish(popup));
                 Assert.True(popup.cameraDisconnect);
-                Assert.False(File.Exists(Path.Combine(bench.baseDir, "before_aging", "R1_C1.bmp")));
+                Assert.False(File.Exists(Path.Combine(bench.dslrPath, "before_aging", "R1_C1.bmp")));
             }
         }
 
@@ -263,40 +284,6 @@ namespace ColorExpertLED.Tests
                 // 1921 pixels wide needs the group on the right half (3), which the layout lacks.
                 File.WriteAllLines(comp, new[] { "compensation 1921 1" }.Concat(Enumerable.Repeat("1 1 1", 1921)));
                 Assert.False(CalDataArrage.GenUploadFile(comp, TinyLayout(), dir));
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        [Fact]
-        public void CompletePopupShowsBothImagesAndCloses()
-        {
-            string dir = NewDir();
-            try
-            {
-                foreach (string pass in new[] { "before_aging", "after_aging" })
-                {
-                    Directory.CreateDirectory(Path.Combine(dir, pass));
-                    using (Bitmap bmp = new Bitmap(W, H))
-                        bmp.Save(Path.Combine(dir, pass, "compensation_img.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
-                }
-                DSLRCalibrationCompletePopup popup = Ui.Run(() => new DSLRCalibrationCompletePopup(dir, new Size(W, H)));
-                Ui.Begin(() => popup.ShowDialog());
-                Assert.True(Ui.WaitFor(() => popup.Visible));
-                Ui.Run(() =>
-                {
-                    foreach (string box in new[] { "beforePictureBox", "afterPictureBox" })
-                    {
-                        Assert.Equal(new Size(W, H), Ui.Find<PictureBox>(popup, box).Image.Size);
-                        Assert.Equal(new Size(320, 160), Ui.Find<PictureBox>(popup, box).Size);
-                    }
-                    Ui.Click(Ui.Find<Control>(popup, "closeButton"));
-                });
-                Assert.True(Ui.WaitFor(() => !popup.Visible));
-                Assert.Equal("CLOSE", popup.PopupResult);
-                Ui.Run(() => popup.Dispose());
             }
             finally
             {

@@ -8,9 +8,7 @@ using Xunit;
 
 namespace ColorExpertLED.Tests
 {
-    /// <summary>
-    /// Layout import, the LED pattern window and the S-Box target-module search.
-    /// </summary>
+    /// <summary>Layout import, the LED pattern window and the S-Box target-module search.</summary>
     public class LayoutTests : IDisposable
     {
         readonly string dir = NewFolder();
@@ -44,8 +42,8 @@ namespace ColorExpertLED.Tests
         }
 
         /// <summary>
-        /// Runs importLayoutFile on the UI thread and answers its file dialog (under Mono a managed
-        /// form) by typing the quoted paths into its file name box and pressing Open.
+        /// Runs importLayoutFile and answers its file dialog (under Mono a managed form): the quoted
+        /// paths go into its file name box, then Open.
         /// </summary>
         static bool Import(MainForm form, params string[] files)
         {
@@ -74,8 +72,7 @@ namespace ColorExpertLED.Tests
         [Fact]
         public void TwoByTwoLayoutsOfTwoSBoxesLandAtTheirRowsAndColumns()
         {
-            MainForm form = Ui.Run(() => new MainForm());
-            try
+            WithMainForm(form =>
             {
                 Assert.True(Import(form,
                     WriteLayout(dir, "127.0.0.1", 1, 480, 270, 160, 135),
@@ -105,8 +102,7 @@ namespace ColorExpertLED.Tests
                 Assert.Equal((2, 3, 6), (cabinet.ModuleCol, cabinet.ModuleRow, cabinet.ModuleCount));
                 Assert.Null(layout.cabinets[0, 2]);
                 Assert.Equal(new[] { 21, 22, 23, 24 }, layout.CabinetList.Select(c => c.id));
-            }
-            finally { Ui.Run(() => form.Dispose()); }
+            });
         }
 
         [Theory]
@@ -116,19 +112,15 @@ namespace ColorExpertLED.Tests
         {
             string path = WriteLayout(dir, "", 1, 480, 270, 160, 135, name: name);
             File.WriteAllLines(path, File.ReadAllLines(path).Select(l => l.Contains(",ID,") ? header : l));
-            MainForm form = Ui.Run(() => new MainForm());
-            try
+            WithMainForm(form =>
             {
                 Assert.False(Import(form, path));
                 Assert.StartsWith(message, Assert.Single(Ui.TakeMessages()));
                 Assert.Null(form.currentSboxIP);
-            }
-            finally { Ui.Run(() => form.Dispose()); }
+            });
         }
 
-        /// <summary>
-        /// What the wall camera sees: the top-most pattern window drawn with DrawToBitmap.
-        /// </summary>
+        /// <summary>What the wall camera sees: the top-most pattern window drawn with DrawToBitmap.</summary>
         static Color[,] Shot(LedPatternForm form)
         {
             return Ui.Run(() =>
@@ -139,19 +131,30 @@ namespace ColorExpertLED.Tests
                 {
                     form.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
                     var pixels = new Color[bmp.Width, bmp.Height];
-                    for (int x = 0; x < bmp.Width; x++)
-                        for (int y = 0; y < bmp.Height; y++)
-                            pixels[x, y] = bmp.GetPixel(x, y);
+                    for (int i = 0; i < pixels.Length; i++)
+                        pixels[i % bmp.Width, i / bmp.Width] = bmp.GetPixel(i % bmp.Width, i / bmp.Width);
                     return pixels;
                 }
             });
         }
 
-        static void WithPatternForm(Action<LedPatternForm> test)
+        static void With<T>(Func<T> make, Action<T> test) where T : Form
         {
-            LedPatternForm form = Ui.Run(() => new LedPatternForm { Size = new Size(40, 31) });
+            T form = Ui.Run(make);
             try { test(form); }
             finally { Ui.Run(() => form.Dispose()); }
+        }
+
+        static void WithMainForm(Action<MainForm> test) { With(() => new MainForm(), test); }
+
+        static void WithPatternForm(Action<LedPatternForm> test) { With(() => new LedPatternForm { Size = new Size(40, 31) }, test); }
+
+        /// <summary>The shot of the 40x31 window holds exactly the expected colour at each pixel.</summary>
+        static void Expect(LedPatternForm form, Func<int, int, Color> expected)
+        {
+            Color[,] shot = Shot(form);
+            for (int i = 0; i < 40 * 31; i++)
+                Assert.True(expected(i % 40, i / 40).ToArgb() == shot[i % 40, i / 40].ToArgb(), $"pixel {i % 40},{i / 40}: {shot[i % 40, i / 40]}");
         }
 
         static bool Lit(int x, int y, int rowInterval, int colInterval, int size, int startRow, int startCol)
@@ -171,13 +174,7 @@ namespace ColorExpertLED.Tests
             WithPatternForm(form =>
             {
                 Ui.Run(() => form.dispalyPattner(rowInterval, colInterval, size, color, startRow, startCol));
-                Color[,] shot = Shot(form);
-                for (int x = 0; x < 40; x++)
-                    for (int y = 0; y < 31; y++)
-                    {
-                        Color expected = Lit(x, y, rowInterval, colInterval, size, startRow, startCol) ? Color.FromArgb(r, g, b) : Color.Black;
-                        Assert.True(expected.ToArgb() == shot[x, y].ToArgb(), $"pixel {x},{y}: {shot[x, y]}");
-                    }
+                Expect(form, (x, y) => Lit(x, y, rowInterval, colInterval, size, startRow, startCol) ? Color.FromArgb(r, g, b) : Color.Black);
             });
         }
 
@@ -192,18 +189,14 @@ namespace ColorExpertLED.Tests
                     {
                         Ui.Run(() => form.dispalyPattner(2, 3, 3, COLOR.WHITE, startRow, startCol));
                         Color[,] shot = Shot(form);
-                        foreach (int x in Enumerable.Range(0, 40))
-                            foreach (int y in Enumerable.Range(0, 31))
-                                count[x, y] += shot[x, y].R / 255;
+                        for (int i = 0; i < count.Length; i++)
+                            count[i % 40, i / 40] += shot[i % 40, i / 40].R / 255;
                     }
                 Assert.All(count.Cast<int>(), n => Assert.Equal(1, n));
 
                 // The corner blocks take the last pattern's block size (3).
                 Ui.Run(() => form.displayCorner());
-                Color[,] corners = Shot(form);
-                for (int x = 0; x < 40; x++)
-                    for (int y = 0; y < 31; y++)
-                        Assert.Equal((x < 3 || x >= 37) && (y < 3 || y >= 28) ? 255 : 0, (int)corners[x, y].G);
+                Expect(form, (x, y) => (x < 3 || x >= 37) && (y < 3 || y >= 28) ? Color.White : Color.Black);
 
                 Ui.Run(() => form.Hide());
                 Assert.False(Ui.Run(() => form.Visible));
@@ -220,10 +213,7 @@ namespace ColorExpertLED.Tests
                     image.Save(missing, System.Drawing.Imaging.ImageFormat.Bmp);
                 }
                 Ui.Run(() => form.displayBitmap(missing));
-                Color[,] shown = Shot(form);
-                for (int x = 0; x < 40; x++)
-                    for (int y = 0; y < 31; y++)
-                        Assert.Equal((x < 5 && y < 4 ? Color.FromArgb(10 * x, 20 * y, 100) : Color.Black).ToArgb(), shown[x, y].ToArgb());
+                Expect(form, (x, y) => x < 5 && y < 4 ? Color.FromArgb(10 * x, 20 * y, 100) : Color.Black);
             });
         }
 

@@ -24,7 +24,7 @@ namespace ColorExpertLED.Tests
                 Ui.Click(Ui.Find<Control>(form, "colorimeterTabButton"));
                 Assert.True(form.colorimeterPage.Visible);
                 Assert.False(form.dslrPage.Visible);
-                form.Dispose();
+                form.Close();
             });
             Assert.Contains("Init Logger", File.ReadAllText(Path.Combine("Output", "TRACE_log.txt")));
         }
@@ -38,12 +38,12 @@ namespace ColorExpertLED.Tests
             HelpPopup popup = Ui.Run(() => Application.OpenForms.OfType<HelpPopup>().First());
             Ui.Run(() =>
             {
-                Assert.Equal("Version : " + Application.ProductVersion, Ui.Find<Label>(popup, "HelpPopUpVersionTitle").Text);
+                Assert.Equal("Version : " + typeof(MainForm).Assembly.GetName().Version, Ui.Find<Label>(popup, "HelpPopUpVersionTitle").Text);
                 Ui.Click(Ui.Find<Control>(popup, "HelpPopUpCloseButton"));
             });
             Assert.True(Ui.WaitFor(() => !popup.Visible));
             Assert.Equal("HELP", popup.PopupResult);
-            Ui.Run(() => form.Dispose());
+            Ui.Run(() => form.Close());
         }
     }
 }

@@ -17,20 +17,23 @@ namespace ColorExpertLED.Tests
 
         static Ui()
         {
+            // The thread touches no static member of Ui: that would wait for this constructor.
+            Form form = null;
+            List<string> seen = messages;
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
                 if (!FontLibrary.IsInit)
                     FontLibrary.Init();
-                host = new Form();
-                IntPtr handle = host.Handle;
+                form = new Form();
+                IntPtr handle = form.Handle;
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
                 closer.Tick += (s, e) =>
                 {
                     foreach (MessageBox box in Application.OpenForms.OfType<MessageBox>().ToList())
                     {
-                        lock (messages)
-                            messages.Add(box.Message);
+                        lock (seen)
+                            seen.Add(box.Message);
                         box.ClosePopup("OK");
                     }
                 };
@@ -42,6 +45,7 @@ namespace ColorExpertLED.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            host = form;
         }
 
         public static void Run(Action action)
