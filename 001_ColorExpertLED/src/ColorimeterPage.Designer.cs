@@ -119,6 +119,7 @@ namespace ColorExpertLED
             // 
             // splitContainer1
             // 
+            splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             splitContainer1.IsSplitterFixed = true;
             splitContainer1.Location = new System.Drawing.Point(0, 0);
             splitContainer1.Margin = new System.Windows.Forms.Padding(0);
@@ -1061,6 +1062,7 @@ namespace ColorExpertLED
             // scrollAblePanelControl1
             // 
             this.scrollAblePanelControl1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(243)))), ((int)(((byte)(246)))));
+            this.scrollAblePanelControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.scrollAblePanelControl1.EditablePanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(243)))), ((int)(((byte)(246)))));
             this.scrollAblePanelControl1.EditablePanel.Controls.Add(this.flowLayoutPanel3);
             this.scrollAblePanelControl1.EditablePanel.Location = new System.Drawing.Point(-1, -1);

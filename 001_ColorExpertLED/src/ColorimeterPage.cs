@@ -78,8 +78,6 @@ namespace ColorExpertLED
                 measureListView.Items.Add(new ListViewItem(new string[] { name, "-", "-", "-" }));
             foreach (string name in new string[] { "Red", "Green", "Blue" })
                 ccMatrixListView.Items.Add(new ListViewItem(new string[] { name, "-", "-", "-" }));
-
-            settingCustomScroll();
         }
 
         private void settingCustomScroll()
@@ -93,6 +91,8 @@ namespace ColorExpertLED
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // The scroll bar is sized once the docked column has its height.
+            settingCustomScroll();
             if (this.DesignMode) return;
             mainForm = this.FindForm() as MainForm;
             // With no imported layout, the import prompt is shown instead of finishing the load.
@@ -287,10 +287,13 @@ namespace ColorExpertLED
             MeasureResult[] results = { parameters.whiteResult, parameters.redResult, parameters.greenResult, parameters.blueResult };
             for (int i = 0; i < results.Length; i++)
             {
-                ListViewItem item = measureListView.Items[i];
-                item.SubItems[1].Text = results[i].x.ToString("F4", CultureInfo.InvariantCulture);
-                item.SubItems[2].Text = results[i].y.ToString("F4", CultureInfo.InvariantCulture);
-                item.SubItems[3].Text = results[i].lv.ToString("F2", CultureInfo.InvariantCulture);
+                // A mode measures only some patterns; the others keep "-".
+                bool measured = results[i].X != 0 || results[i].Y != 0 || results[i].Z != 0;
+                string[] texts = { results[i].x.ToString("F4", CultureInfo.InvariantCulture),
+                                   results[i].y.ToString("F4", CultureInfo.InvariantCulture),
+                                   results[i].lv.ToString("F2", CultureInfo.InvariantCulture) };
+                for (int k = 0; k < 3; k++)
+                    measureListView.Items[i].SubItems[k + 1].Text = measured ? texts[k] : "-";
             }
             for (int row = 0; row < 3; row++)
             {

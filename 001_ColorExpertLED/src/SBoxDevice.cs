@@ -279,13 +279,15 @@ namespace ColorExpertLED
         private void sboxClientWorkerThread()
         {
             Byte[] bytes = new Byte[1024];
+            // disconnectSBox clears the field, so the thread keeps its own reference.
+            Socket socket = sboxSocket;
             // Incoming bytes are read and discarded. The loop ends when the socket disconnects or
             // Receive throws, for example after the socket is closed.
-            while (sboxSocket.Connected)
+            while (socket.Connected)
             {
                 try
                 {
-                    sboxSocket.Receive(bytes);
+                    socket.Receive(bytes);
                 } catch(Exception)
                 {
                     break;

@@ -66,6 +66,8 @@ namespace ColorExpertLED.Tests
                 Properties.Settings.Default.DSLR_PATH = dslrPath;
                 Ui.Run(() =>
                 {
+                    // Each main window opens the trace log; one left open by an earlier test is closed.
+                    Logger.close();
                     form = new MainForm();
                     form.SBoxs.Add("127.0.0.1", TinyLayout());
                     form.currentSboxIP = "127.0.0.1";
@@ -112,7 +114,7 @@ namespace ColorExpertLED.Tests
                 Ui.Run(() =>
                 {
                     page.patternForm.Dispose();
-                    form.Dispose();
+                    form.Close();
                 });
                 Properties.Settings.Default.DSLR_PATH = oldPath;
                 Directory.Delete(dslrPath, true);
