@@ -1055,7 +1055,7 @@ namespace ColorExpertLED
             this.flowLayoutPanel3.Margin = new System.Windows.Forms.Padding(0);
             this.flowLayoutPanel3.Name = "flowLayoutPanel3";
             this.flowLayoutPanel3.Padding = new System.Windows.Forms.Padding(28, 36, 0, 36);
-            this.flowLayoutPanel3.Size = new System.Drawing.Size(280, 990);
+            this.flowLayoutPanel3.Size = new System.Drawing.Size(280, 898);
             this.flowLayoutPanel3.TabIndex = 0;
             this.flowLayoutPanel3.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.flowLayoutPanel3_MouseWheel);
             // 

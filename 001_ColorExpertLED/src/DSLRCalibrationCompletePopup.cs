@@ -19,6 +19,8 @@ namespace ColorExpertLED
             Size boxSize = new Size(Math.Max(1, (int)(ledSize.Width * scale)), Math.Max(1, (int)(ledSize.Height * scale)));
             beforePictureBox.Size = boxSize;
             afterPictureBox.Size = boxSize;
+            closeButton.Top = beforePictureBox.Bottom + 16;
+            ClientSize = new Size(ClientSize.Width, closeButton.Bottom + 18);
             beforePictureBox.Image = LoadImage(Path.Combine(path, "before_aging", "compensation_img.bmp"));
             afterPictureBox.Image = LoadImage(Path.Combine(path, "after_aging", "compensation_img.bmp"));
         }

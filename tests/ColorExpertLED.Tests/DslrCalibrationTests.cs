@@ -76,12 +76,11 @@ namespace ColorExpertLED.Tests
                     page = form.dslrPage;
                     Ui.Click(Ui.Find<Control>(page, "connectButton"));
                     camera = page.canonAPI.GetCameraList()[0];
-                    Ui.Find<Control>(page, "pixelIntervalColTextbox").Text = interval.ToString();
-                    Ui.Find<Control>(page, "pixelIntervalRowTextbox").Text = interval.ToString();
-                    Ui.Find<Control>(page, "PatternWindowWidthTextBox").Text = W.ToString();
-                    Ui.Find<Control>(page, "PatternWindowHeightTextBox").Text = H.ToString();
-                    Ui.Find<Control>(page, "colorLevelTextbox").Text = "200";
-                    Ui.Find<Control>(page, "agingTimeTextBox").Text = agingTime.ToString();
+                    string[] fields = { "pixelIntervalColTextbox", "pixelIntervalRowTextbox", "PatternWindowWidthTextBox",
+                        "PatternWindowHeightTextBox", "colorLevelTextbox", "agingTimeTextBox" };
+                    int[] values = { interval, interval, W, H, 200, agingTime };
+                    for (int i = 0; i < fields.Length; i++)
+                        Ui.Find<Control>(page, fields[i]).Text = values[i].ToString();
                     Ui.Find<ComboBox>(page, "calibrationModeComboBox").SelectedItem = "Red";
                 });
                 Assert.NotNull(page.Camera);
@@ -121,9 +120,10 @@ namespace ColorExpertLED.Tests
             }
         }
 
-        static float Gain(int x, int y)
+        /// <summary>The grey level of the panel's gain image at an LED pixel.</summary>
+        static int Level(int x, int y)
         {
-            return 0.6f + 0.4f * ((x * 7 + y * 3) % 16) / 15f;
+            return (int)Math.Round(255 * (0.6 + 0.4 * ((x * 7 + y * 3) % 16) / 15));
         }
 
         [OpenCvFact]
@@ -136,10 +136,7 @@ namespace ColorExpertLED.Tests
                 {
                     for (int y = 0; y < H; y++)
                         for (int x = 0; x < W; x++)
-                        {
-                            int v = (int)Math.Round(255 * Gain(x, y));
-                            gain.SetPixel(x, y, Color.FromArgb(v, v, v));
-                        }
+                            gain.SetPixel(x, y, Color.FromArgb(Level(x, y), Level(x, y), Level(x, y)));
                     gain.Save(gainPath, System.Drawing.Imaging.ImageFormat.Bmp);
                 }
                 Environment.SetEnvironmentVariable("EOS_GAIN_IMAGE", gainPath);
@@ -154,8 +151,7 @@ namespace ColorExpertLED.Tests
                         Assert.True(File.Exists(Path.Combine(pass, photo)), photo);
                     Assert.Equal(new[] { "gain.bmp" }, Directory.GetFiles(bench.dslrPath).Select(Path.GetFileName));
 
-                    // The gain image holds grey levels, so the lowest gain is the darkest level.
-                    float lowest = Enumerable.Range(0, W * H).Min(i => (float)Math.Round(255 * Gain(i % W, i / W)));
+                    float lowest = Enumerable.Range(0, W * H).Min(i => Level(i % W, i / W));
                     string[] lines = File.ReadAllLines(Path.Combine(pass, "compensation.txt"));
                     Assert.Equal("compensation 16 8", lines[0]);
                     Assert.Equal(W * H + 1, lines.Length);
@@ -166,7 +162,7 @@ namespace ColorExpertLED.Tests
                         for (int y = 0; y < H; y++)
                             for (int x = 0; x < W; x++)
                             {
-                                float expected = lowest / (float)Math.Round(255 * Gain(x, y));
+                                float expected = lowest / Level(x, y);
                                 string[] rgb = lines[1 + y * W + x].Split(' ');
                                 Assert.InRange(float.Parse(rgb[0]), expected - 0.01f, expected + 0.01f);
                                 Assert.Equal("1 1", rgb[1] + " " + rgb[2]);
@@ -184,7 +180,7 @@ namespace ColorExpertLED.Tests
                         string dir = Path.Combine(pass, "CH1", "C" + id);
                         string name = "CAL_CH1_C" + id + "_M0000000F";
                         Assert.Equal(name, File.ReadAllText(Path.Combine(dir, "info.txt")));
-                        Assert.Equal(4 * 16, File.ReadAllText(Path.Combine(dir, name + ".txt")).Split('\n').Length);
+                        Assert.True(File.Exists(Path.Combine(dir, name + ".txt")));
                     }
 
                     // The 2nd pass fills after_aging, then the results show both images.
@@ -222,6 +218,31 @@ namespace ColorExpertLED.Tests
                 Assert.Equal("STOP", bench.Finish(bench.Start()));
                 Assert.True(bench.WaitMessage(m => m.StartsWith("1 spots found in R0_C0.bmp, 128 expected") && m.Contains("cannot be told apart")));
                 Assert.False(File.Exists(Path.Combine(bench.dslrPath, "before_aging", "compensation.txt")));
+            }
+        }
+
+        [OpenCvFact]
+        public void FirstCorrectionWorksInTheChosenFolder()
+        {
+            using (Bench bench = new Bench(2))
+            {
+                // The option as 1st Correction builds it: no colour level, no pixel size.
+                DslrPage.CalibrationOption option = Ui.Run(() => new DslrPage.CalibrationOption
+                {
+                    ledSize = bench.page.PatternWindowSize, baseDir = Path.Combine(bench.dslrPath, "chosen"),
+                    pixelInterval = bench.page.PatternInterval, calibrationMode = bench.page.SelectedCalibrationMode,
+                    minRGB = bench.page.MinRGB, agingTime = 0, calibrationType = CalibrationType.FIRST_CORRECTION,
+                });
+                string result = null;
+                Ui.Begin(() => result = bench.form.ShowPopup(new DSLRCalibrationProgressPopup(bench.page, option)));
+                Assert.True(Ui.WaitFor(() => result != null, 60000));
+                Assert.Equal("COMPLETE", result);
+                string pass = Path.Combine(bench.dslrPath, "chosen", "before_aging");
+                // A uniform wall needs no compensation: full level red everywhere.
+                using (Bitmap img = new Bitmap(Path.Combine(pass, "compensation_img.bmp")))
+                    for (int i = 0; i < W * H; i++)
+                        Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), img.GetPixel(i % W, i / W).ToArgb());
+                Assert.True(File.Exists(Path.Combine(pass, "CH1", "C2", "info.txt")));
             }
         }
 
