@@ -42,30 +42,54 @@ namespace ColorExpertLED.Tests
         }
 
         /// <summary>
-        /// Runs importLayoutFile and answers its file dialog (under Mono a managed form): the quoted
-        /// paths go into its file name box, then Open.
+        /// Runs importLayoutFile and answers its file dialog (under Mono a managed form): first the
+        /// files' folder goes into its file name box and Open, which moves the dialog there, then the
+        /// quoted paths and Open. Moving there matters: the dialog starts in the folder remembered in
+        /// ~/.mono/mwf_config (LastFolder, shared by every Mono program and test run), and when that
+        /// folder no longer exists Open refuses with a '"..." does not exist' message box and keeps
+        /// the dialog open. The answer is retried while the dialog stays open.
         /// </summary>
         static bool Import(MainForm form, params string[] files)
         {
             bool? result = null;
-            Ui.Run(() =>
+            string folder = Path.GetDirectoryName(files[0]);
+            Timer timer = Ui.Run(() =>
             {
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
+                var t = new Timer { Interval = 100 };
+                bool busy = false;
+                t.Tick += (s, e) =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                    if (busy || result.HasValue)
+                        return;
+                    // The open file dialog: a visible managed dialog with a "File name:" box and Open.
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible
+                        && f.Controls.OfType<Label>().Any(l => l.Text == "File name:") && f.Controls.OfType<Button>().Any(b => b.Text == "Open"));
                     if (dialog == null)
                         return;
-                    timer.Dispose();
-                    Label label = dialog.Controls.OfType<Label>().First(l => l.Text == "File name:");
-                    ComboBox box = dialog.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - label.Top)).First();
-                    box.Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
-                    dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    busy = true;
+                    try
+                    {
+                        Label label = dialog.Controls.OfType<Label>().First(l => l.Text == "File name:");
+                        ComboBox box = dialog.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - label.Top)).First();
+                        Button open = dialog.Controls.OfType<Button>().First(b => b.Text == "Open");
+                        box.Text = folder;
+                        open.PerformClick();
+                        if (!dialog.Visible)
+                            return;
+                        box.Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+                        open.PerformClick();
+                    }
+                    finally { busy = false; }
                 };
-                timer.Start();
+                t.Start();
+                return t;
             });
-            Ui.Begin(() => result = CabinetLayoutFileManager.importLayoutFile(form));
-            Assert.True(Ui.WaitFor(() => result.HasValue));
+            try
+            {
+                Ui.Begin(() => result = CabinetLayoutFileManager.importLayoutFile(form));
+                Assert.True(Ui.WaitFor(() => result.HasValue));
+            }
+            finally { Ui.Run(() => timer.Dispose()); }
             return result.Value;
         }
 
