@@ -145,20 +145,21 @@ double CCalibrationAlgo::LuminaceRatio(double Y, double RefY)
     return (Y - RefY) / RefY;
 }
 
-// CCMatrix = WBCCMatrix x PrimaryColorCCMatrix.
+// CCMatrix = PrimaryColorCCMatrix x WBCCMatrix: the white gains act on the input first.
 void CCalibrationAlgo::CommonMatrix(double WBCCMatrix[3][3], double PrimaryColorCCMatrix[3][3], double CCMatrix[3][3])
 {
     double out[3][3];
     for (int r = 0; r < 3; r++)
         for (int k = 0; k < 3; k++)
-            out[r][k] = WBCCMatrix[r][0] * PrimaryColorCCMatrix[0][k]
-                      + WBCCMatrix[r][1] * PrimaryColorCCMatrix[1][k]
-                      + WBCCMatrix[r][2] * PrimaryColorCCMatrix[2][k];
+            out[r][k] = PrimaryColorCCMatrix[r][0] * WBCCMatrix[0][k]
+                      + PrimaryColorCCMatrix[r][1] * WBCCMatrix[1][k]
+                      + PrimaryColorCCMatrix[r][2] * WBCCMatrix[2][k];
     std::memcpy(CCMatrix, out, sizeof out);
 }
 
-// M = measured primaries as columns, taken at iteration 0 and kept here for later iterations
-// (a later primary measurement replaces R/G/B_XYZ); copied to the spot data too.
+// M = the panel's measured primaries as columns, taken at white-balance iteration 0 and kept here
+// for the whole calibration (gamut mapping replaces R/G/B_XYZ with corrected readings); copied to
+// the spot data too.
 void CCalibrationAlgo::SetPrimaries(CSpotData* spotData)
 {
     const double* primary[3] = { spotData->R_XYZ, spotData->G_XYZ, spotData->B_XYZ };
@@ -224,8 +225,9 @@ void CCalibrationAlgo::CheckThreshold(CSpotData* spotData, double* tg, int Color
     }
 }
 
-// Target primaries scaled to sum to the white; only column Color of PrimaryColorCCMatrix changes:
-// iteration 0 = M^-1 target, later += M^-1 (target - measured).
+// Target primaries scaled to sum to the white, each divided by its colour's white gain (the column
+// is measured without the gains); only column Color of PrimaryColorCCMatrix changes:
+// iteration 0 = M^-1 target, later += M^-1 (target - measured). M is the one white balance took.
 void CCalibrationAlgo::Calibration_GamutMapping(CSpotData* SpotData, double* tg_r, double* tg_g, double* tg_b, int nIteration, int Color)
 {
     if (Color < 0 || Color > 2)
@@ -245,9 +247,12 @@ void CCalibrationAlgo::Calibration_GamutMapping(CSpotData* SpotData, double* tg_
     double* theoretical[3] = { SpotData->R_Theoretical_TW, SpotData->G_Theoretical_TW, SpotData->B_Theoretical_TW };
     for (int k = 0; k < 3; k++)
         for (int r = 0; r < 3; r++)
-            theoretical[k][r] = P[r][k] * s[k];
+            theoretical[k][r] = P[r][k] * s[k] / SpotData->WBCCMatrix[k][k];
 
-    if (nIteration == 0)
+    bool taken = false;
+    for (int i = 0; i < 9; i++)
+        taken = taken || m_DXYZ[i / 3][i % 3] != 0;
+    if (!taken)
         SetPrimaries(SpotData);
     const double* measured[3] = { SpotData->R_XYZ, SpotData->G_XYZ, SpotData->B_XYZ };
     const double* target = theoretical[Color];

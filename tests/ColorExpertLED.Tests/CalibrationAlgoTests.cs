@@ -150,31 +150,39 @@ namespace ColorExpertLED.Tests
         }
 
         [Fact]
-        public void GamutMapping_ChangesOnlyTheColumnOfTheColour()
+        public void GamutMapping_ChangesOnlyTheColumnOfTheColour_WithThePanelWhiteBalanceTook()
         {
             CalibrationAlgo algo = NewAlgo();
-            // targets M·(0.9, 0.1, 0.05), M·(0.1, 0.8, 0.05), M·(0.02, 0.05, 0.9); white = their sum
-            double[] tR = { 40, 24.5, 7.8 }, tG = { 29, 50.5, 13.2 }, tB = { 20.3, 12.4, 90.54 };
-            Set(algo.spotData.W_Theoretical_TW, new[] { 89.3, 87.4, 111.54 });
+            // targets M·(0.4, 0.1, 0.05), M·(0.1, 0.8, 0.05), M·(0, 0.1, 0.9); white = their sum
+            // = M·(0.5, 1, 1), so white balance gives the gains (0.5, 1, 1) and takes M
+            double[] tR = { 20, 14.5, 6.8 }, tG = { 29, 50.5, 13.2 }, tB = { 21, 15, 91 };
+            algo.Calibration_WhiteBalance(ref algo.spotData, Target(new double[] { 70, 80, 111 }), 0);
             double[,] P = algo.spotData.PrimaryColorCCMatrix;
             P[0, 0] = 1; P[1, 1] = 1; P[2, 2] = 1;
 
+            // red is measured without its gain 0.5: the column alone must show twice its target
             algo.Calibration_GamutMapping(ref algo.spotData, Target(tR), Target(tG), Target(tB), 0, 0);
             CSpotData s = algo.spotData;
-            AssertVector(tR, s.R_Theoretical_TW);
+            AssertVector(new[] { 40, 29, 13.6 }, s.R_Theoretical_TW);
             AssertVector(tG, s.G_Theoretical_TW);
             AssertVector(tB, s.B_Theoretical_TW);
-            AssertVector(new[] { 0.9, 0.1, 0.05 }, new[] { s.PrimaryColorCCMatrix[0, 0], s.PrimaryColorCCMatrix[1, 0], s.PrimaryColorCCMatrix[2, 0] });
+            AssertVector(new[] { 0.8, 0.2, 0.1 }, new[] { s.PrimaryColorCCMatrix[0, 0], s.PrimaryColorCCMatrix[1, 0], s.PrimaryColorCCMatrix[2, 0] });
             AssertVector(new double[] { 0, 1, 0 }, new[] { s.PrimaryColorCCMatrix[0, 1], s.PrimaryColorCCMatrix[1, 1], s.PrimaryColorCCMatrix[2, 1] });
             AssertVector(new double[] { 0, 0, 1 }, new[] { s.PrimaryColorCCMatrix[0, 2], s.PrimaryColorCCMatrix[1, 2], s.PrimaryColorCCMatrix[2, 2] });
 
             // red measured at M·(c + e), e = (0.02, -0.01, 0.01): the column loses e
-            Set(algo.spotData.R_XYZ, new[] { 40.7, 24.4, 8.74 });
+            Set(algo.spotData.R_XYZ, new[] { 40.7, 28.9, 14.54 });
             algo.Calibration_GamutMapping(ref algo.spotData, Target(tR), Target(tG), Target(tB), 1, 0);
             s = algo.spotData;
-            AssertVector(new[] { 0.88, 0.11, 0.04 }, new[] { s.PrimaryColorCCMatrix[0, 0], s.PrimaryColorCCMatrix[1, 0], s.PrimaryColorCCMatrix[2, 0] });
+            AssertVector(new[] { 0.78, 0.21, 0.09 }, new[] { s.PrimaryColorCCMatrix[0, 0], s.PrimaryColorCCMatrix[1, 0], s.PrimaryColorCCMatrix[2, 0] });
             AssertVector(new double[] { 0, 1, 0 }, new[] { s.PrimaryColorCCMatrix[0, 1], s.PrimaryColorCCMatrix[1, 1], s.PrimaryColorCCMatrix[2, 1] });
             AssertVector(new double[] { 0, 0, 1 }, new[] { s.PrimaryColorCCMatrix[0, 2], s.PrimaryColorCCMatrix[1, 2], s.PrimaryColorCCMatrix[2, 2] });
+
+            // green starts while R_XYZ holds the corrected red: still solved with the panel's M
+            algo.Calibration_GamutMapping(ref algo.spotData, Target(tR), Target(tG), Target(tB), 0, 1);
+            s = algo.spotData;
+            AssertVector(new[] { 0.1, 0.8, 0.05 }, new[] { s.PrimaryColorCCMatrix[0, 1], s.PrimaryColorCCMatrix[1, 1], s.PrimaryColorCCMatrix[2, 1] });
+            Assert.Equal(40, s.m_DXYZ[0, 0], Tol);
         }
 
         [Fact]
@@ -191,7 +199,8 @@ namespace ColorExpertLED.Tests
             double[,] b = { { 2, 0, 1 }, { 1, 1, 0 }, { 0, 2, 1 } };
             double[,] output = new double[3, 3];
             algo.CommonMatrix(a, b, output);
-            Assert.Equal(new double[,] { { 4, 2, 1 }, { 1, 7, 3 }, { 8, 2, 5 } }, output);
+            // PrimaryColorCCMatrix × WBCCMatrix: the white gains act on the input first
+            Assert.Equal(new double[,] { { 6, 4, 1 }, { 1, 3, 3 }, { 4, 2, 7 } }, output);
         }
     }
 }

@@ -1,9 +1,11 @@
 using ColorExpertLED.Controls;
+using ColorExpertLED.Quavilor;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -97,6 +99,30 @@ namespace ColorExpertLED.Tests
                     matrix[row * 3 + k] = int.Parse(m.Groups[2 + k].Value);
             }
             return matrix;
+        }
+
+        /// <summary>
+        /// The XYZ the wall shows on a test screen set through the S-Box, read through the probe
+        /// as the CA-410 reads it.
+        /// </summary>
+        public double[] Shown(string screen, Action<SBoxDevice> set)
+        {
+            int from = LineCount;
+            SBoxDevice sbox = Form.SBoxs[SBoxIP];
+            Assert.True(sbox.connectSbox());
+            set(sbox);
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!LinesFrom(from).Any(l => l.Contains(": test screen " + screen)) && DateTime.Now < end)
+                Thread.Sleep(100);
+            sbox.disconnectSBox();
+            string[] ep = Probe.Split(':');
+            using (TcpClient probe = new TcpClient(ep[0], int.Parse(ep[1])))
+            using (StreamReader reader = new StreamReader(probe.GetStream()))
+            using (StreamWriter writer = new StreamWriter(probe.GetStream()) { AutoFlush = true })
+            {
+                writer.WriteLine("MEASURE");
+                return reader.ReadLine().Split(' ').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            }
         }
 
         public void Dispose()
@@ -204,6 +230,25 @@ namespace ColorExpertLED.Tests
                 Assert.InRange(white[1], 0.3285, 0.3295);
                 Assert.InRange(white[2], 379.0, 381.0);
             }
+            if (mode == "Gamut Mapping")
+            {
+                // The wall now shows the target white (within the page's white thresholds) and
+                // each target primary (the page's default targets).
+                CalibrationAlgo judge = new CalibrationAlgo { White_DeltaE_TH = 1.0, White_Deltauv_TH = 0.002, White_LvRatio_TH = 0.02, White_Lv_TH = 5 };
+                Array.Copy(wall.Shown("white", b => b.SetWhiteScreen()), judge.spotData.W_XYZ, 3);
+                judge.CheckThreshold(ref judge.spotData, new[] { 0.3127, 0.3290, 380 }, 3);
+                Assert.True(judge.spotData.Done_W_Correction, string.Join(", ", judge.spotData.W_XYZ));
+                AssertChromaticity(0.640, 0.330, wall.Shown("red", b => b.SetRedScreen()));
+                AssertChromaticity(0.300, 0.600, wall.Shown("green", b => b.SetGreenScreen()));
+                AssertChromaticity(0.150, 0.060, wall.Shown("blue", b => b.SetBlueScreen()));
+            }
+        }
+
+        static void AssertChromaticity(double x, double y, double[] xyz)
+        {
+            double sum = xyz[0] + xyz[1] + xyz[2];
+            Assert.InRange(xyz[0] / sum, x - 0.005, x + 0.005);
+            Assert.InRange(xyz[1] / sum, y - 0.005, y + 0.005);
         }
 
         [Fact]
