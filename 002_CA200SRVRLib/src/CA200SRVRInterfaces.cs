@@ -5,7 +5,7 @@ namespace CA200SRVRLib
     /// INTERFACE: IOutputProbes, the members OutputProbesClass implements.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.GuidAttribute("0B5E2F1A-6D2C-4B8E-9C44-3A1E7F0D5C21")]
+    [global::System.Runtime.InteropServices.GuidAttribute("3EE4760C-B9F3-47B1-953F-F5A2F83FF688")]
     [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     public interface IOutputProbes : global::System.Collections.IEnumerable
     {
@@ -45,7 +45,7 @@ namespace CA200SRVRLib
     /// COCLASS INTERFACE: OutputProbes, created as OutputProbesClass.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.GuidAttribute("0B5E2F1A-6D2C-4B8E-9C44-3A1E7F0D5C21")]
+    [global::System.Runtime.InteropServices.GuidAttribute("3EE4760C-B9F3-47B1-953F-F5A2F83FF688")]
     [global::System.Runtime.InteropServices.CoClassAttribute(typeof(OutputProbesClass))]
     public interface OutputProbes : IOutputProbes
     {
@@ -55,7 +55,7 @@ namespace CA200SRVRLib
     /// INTERFACE: IProbe, the members ProbeClass implements.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.GuidAttribute("5C3D8E21-7A4B-4F19-B2E6-91D0C4A7E362")]
+    [global::System.Runtime.InteropServices.GuidAttribute("B2FDD51E-CBA7-45CE-AF0A-DD962E46B74F")]
     [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     public interface IProbe
     {
@@ -68,7 +68,7 @@ namespace CA200SRVRLib
     /// COCLASS INTERFACE: Probe, created as ProbeClass.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.GuidAttribute("5C3D8E21-7A4B-4F19-B2E6-91D0C4A7E362")]
+    [global::System.Runtime.InteropServices.GuidAttribute("B2FDD51E-CBA7-45CE-AF0A-DD962E46B74F")]
     [global::System.Runtime.InteropServices.CoClassAttribute(typeof(ProbeClass))]
     public interface Probe : IProbe
     {
@@ -78,7 +78,7 @@ namespace CA200SRVRLib
     /// INTERFACE: IProbeInfo. ProbeClass implements none of its own members.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.GuidAttribute("8E1F4A63-2B5D-4C7A-A9F3-6D2B0E8C1F47")]
+    [global::System.Runtime.InteropServices.GuidAttribute("5C542273-19D5-4C56-A12A-A58B1BAAD65E")]
     [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     public interface IProbeInfo
     {
@@ -88,7 +88,7 @@ namespace CA200SRVRLib
     /// INTERFACE: IProbes, the members ProbesClass implements.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.GuidAttribute("A4C7B912-3E6F-4D28-8B51-C0F2D7E4A913")]
+    [global::System.Runtime.InteropServices.GuidAttribute("B455EFE8-1576-481C-BAC6-A1C506BF4E81")]
     [global::System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     public interface IProbes : global::System.Collections.IEnumerable
     {
@@ -115,7 +115,7 @@ namespace CA200SRVRLib
     /// COCLASS INTERFACE: Probes, created as ProbesClass.
     /// </summary>
     [global::System.Runtime.InteropServices.ComImportAttribute()]
-    [global::System.Runtime.InteropServices.GuidAttribute("A4C7B912-3E6F-4D28-8B51-C0F2D7E4A913")]
+    [global::System.Runtime.InteropServices.GuidAttribute("B455EFE8-1576-481C-BAC6-A1C506BF4E81")]
     [global::System.Runtime.InteropServices.CoClassAttribute(typeof(ProbesClass))]
     public interface Probes : IProbes
     {
