@@ -8,8 +8,8 @@ namespace ColorExpertLED
 {
     /// <summary>
     /// Covers the DSLR page while no camera is connected. Connect looks for a camera through the
-    /// page's CanonAPI, connects the first one and hands it to the page; Close only removes the
-    /// cover, leaving the page without a camera.
+    /// page's CanonAPI, connects the first one and hands it to the page; only a connection removes
+    /// the cover.
     /// </summary>
     public class NoConnectedCameraForm : Form
     {
@@ -17,10 +17,9 @@ namespace ColorExpertLED
         private Panel centerPanel;
         private Label messageLabel;
         private ImageTextButton connectButton;
-        private ImageTextButton closeButton;
 
         /// <summary>
-        /// The constructor shows the form at once, docked over the whole page.
+        /// The constructor shows the form at once over the whole page, its bottom bar included.
         /// </summary>
         public NoConnectedCameraForm(DslrPage page)
         {
@@ -29,7 +28,8 @@ namespace ColorExpertLED
 
             TopLevel = false;
             FormBorderStyle = FormBorderStyle.None;
-            Dock = DockStyle.Fill;
+            Bounds = page.getControl().ClientRectangle;
+            Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             page.getControl().Controls.Add(this);
             BringToFront();
             Show();
@@ -81,17 +81,11 @@ namespace ColorExpertLED
             Close();
         }
 
-        private void closeButton_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.centerPanel = new System.Windows.Forms.Panel();
             this.messageLabel = new System.Windows.Forms.Label();
             this.connectButton = new ColorExpertLED.ImageTextButton();
-            this.closeButton = new ColorExpertLED.ImageTextButton();
             this.centerPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -100,7 +94,6 @@ namespace ColorExpertLED
             this.centerPanel.BackColor = System.Drawing.Color.White;
             this.centerPanel.Controls.Add(this.messageLabel);
             this.centerPanel.Controls.Add(this.connectButton);
-            this.centerPanel.Controls.Add(this.closeButton);
             this.centerPanel.Location = new System.Drawing.Point(190, 210);
             this.centerPanel.Name = "centerPanel";
             this.centerPanel.Size = new System.Drawing.Size(420, 150);
@@ -120,22 +113,12 @@ namespace ColorExpertLED
             // connectButton
             // 
             this.connectButton.ButtonText = "Connect";
-            this.connectButton.Location = new System.Drawing.Point(80, 100);
+            this.connectButton.Location = new System.Drawing.Point(150, 100);
             this.connectButton.Margin = new System.Windows.Forms.Padding(0);
             this.connectButton.Name = "connectButton";
             this.connectButton.Size = new System.Drawing.Size(120, 28);
             this.connectButton.TabIndex = 1;
             this.connectButton.Click += new System.EventHandler(this.connectButton_Click);
-            // 
-            // closeButton
-            // 
-            this.closeButton.ButtonText = "Close";
-            this.closeButton.Location = new System.Drawing.Point(220, 100);
-            this.closeButton.Margin = new System.Windows.Forms.Padding(0);
-            this.closeButton.Name = "closeButton";
-            this.closeButton.Size = new System.Drawing.Size(120, 28);
-            this.closeButton.TabIndex = 2;
-            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // NoConnectedCameraForm
             // 

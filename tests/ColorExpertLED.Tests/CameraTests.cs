@@ -85,6 +85,13 @@ namespace ColorExpertLED.Tests
         {
             Camera camera = OpenPage();
 
+            // The cover hides the whole page, its calibration buttons too, and only Connect takes it away.
+            Ui.Run(() =>
+            {
+                Assert.True(Cover().Bounds.Contains(Find<Control>("firstCalibrationButton").Parent.Bounds));
+                Assert.Equal(new[] { "connectButton" }, Cover().Controls.Find("centerPanel", false)[0].Controls.OfType<ImageTextButton>().Select(c => c.Name));
+            });
+
             // Switched off, the camera is not found: the cover says so and stays.
             camera.SwitchOff();
             Ui.Run(() => Ui.Click(Ui.Find<Control>(Cover(), "connectButton")));
