@@ -38,11 +38,11 @@ namespace ColorExpertLED
             foreach (var fontData in arrByte)
             {
                 // AddMemoryFont takes a pointer and length, so each resource is copied into
-                // unmanaged memory first.
+                // unmanaged memory first. The collection reads that memory for as long as it lives,
+                // which is the whole process, so the copy is never freed.
                 IntPtr dat = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(fontData.Length);
                 System.Runtime.InteropServices.Marshal.Copy(fontData, 0, dat, fontData.Length);
                 privateFont.AddMemoryFont(dat, fontData.Length);
-                System.Runtime.InteropServices.Marshal.FreeCoTaskMem(dat);
             }
 
             // libgdiplus (Mono) can neither measure nor draw a font of a private collection, so
