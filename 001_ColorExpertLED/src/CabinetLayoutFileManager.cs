@@ -118,15 +118,14 @@ namespace ColorExpertLED
                         string cgroupIPStr;
 
                         Match m = regForSBox.Match(f);
-                        // Match.Value is never null; a failed match gives an empty string, so
-                        // these checks do not catch a missing pattern. With an empty IP, parsing
-                        // continues under an empty key.
-                        if (m.Value != null)
+                        // A missing part or address fails its match, and the catch below shows the
+                        // bad-name message.
+                        if (m.Success)
                         {
                             currentSboxName = m.Value;
                             Regex regForIP = new Regex(REG_FOR_IP);
                             m = regForIP.Match(currentSboxName);
-                            if(m.Value!=null)
+                            if(m.Success)
                                 sboxIPStr = m.Value;
                             else
                                 throw new System.InvalidProgramException();
@@ -138,20 +137,20 @@ namespace ColorExpertLED
 
                         Regex regForCGroup = new Regex(REG_FOR_CGROUP);
                         m = regForCGroup.Match(f);
-                        if (m.Value != null)
+                        if (m.Success)
                         {
                             cgroupText = m.Value;
 
                             Regex regForIP = new Regex(REG_FOR_IP);
                             m = regForIP.Match(cgroupText);
-                            if(m.Value!=null)
+                            if(m.Success)
                                 cgroupIPStr = m.Value;
                             else
                                 throw new System.InvalidProgramException();
 
                             Regex regForCGroupID = new Regex(REG_FOR_CGROUP_ID);
                             m = regForCGroupID.Match(cgroupText);
-                            if (m.Value != null)
+                            if (m.Success)
                                 cgroupID = Int32.Parse(m.Value.Replace(REPLACE_FOR_GROUP_ID,""));
                             else
                                 throw new System.InvalidProgramException();
@@ -184,13 +183,14 @@ namespace ColorExpertLED
                         return false;
                     }
 
+                    StreamReader sr = null;
                     try { 
                         CabinetLayout layout = mainForm.SBoxs[sboxIPStr].MasterCabinets[cgroupID].cabinetLayout;
 
 
 
 
-                        StreamReader sr = new StreamReader(f);
+                        sr = new StreamReader(f);
 
                         Process fileProcess = Process.CABINET_NUM;
 
@@ -284,8 +284,7 @@ namespace ColorExpertLED
                                     break;
                             }
                         }
-                        // The reader is closed only on success; an exception thrown above leaves
-                        // it open.
+                        // An exception thrown above skips this; the catch below closes the reader.
                         sr.Close();
 
 
@@ -334,6 +333,7 @@ namespace ColorExpertLED
                         }
                     }catch(Exception e)
                     {
+                        if (sr != null) sr.Close();
                         MessageBox.ShowMessageBox("File is not valid "+e.Message);
                         mainForm.Cursor = currentCursor;
                         return false;

@@ -131,6 +131,8 @@ namespace ColorExpertLED.Tests
 
         [Theory]
         [InlineData("layout.csv", ",,,,,ID,CX,CY,CWIDTH,CHEIGHT,MWIDTH,MHEIGHT", "File name is not matching with pattern")]
+        [InlineData("Cabinet Group 1_127.0.0.11.csv", ",,,,,ID,CX,CY,CWIDTH,CHEIGHT,MWIDTH,MHEIGHT", "File name is not matching with pattern")]
+        [InlineData("LED_S-Box_box_Cabinet Group 1_127.0.0.11.csv", ",,,,,ID,CX,CY,CWIDTH,CHEIGHT,MWIDTH,MHEIGHT", "File name is not matching with pattern")]
         [InlineData("LED_S-Box_127.0.0.1_Cabinet Group 1_127.0.0.11.csv", ",,,,,ID,CX,CY,WIDTH", "File is not valid ")]
         public void BadFileIsRefusedWithItsMessage(string name, string header, string message)
         {
