@@ -82,7 +82,8 @@ namespace ColorExpertLED
 
         /// <summary>
         /// Expects a header line whose tokens 1 and 2 are X and Y, followed by one "R G B" line per
-        /// pixel. Returns false if a needed channel has no master cabinet.
+        /// pixel. Returns false if a needed channel has no master cabinet or a cabinet does not fit
+        /// inside its channel.
         /// </summary>
         public static bool GenUploadFile(string compenPath, SBoxDevice sBox, string destPath = ".")
         {
@@ -97,7 +98,8 @@ namespace ColorExpertLED
             int lineCount = 0;
             int targetLineCount = 0;
 
-
+            // Closes the reader when the loop ends, also when a line fails to parse.
+            using (calSrReader)
             while (!calSrReader.EndOfStream)
             {
                 string[] line = calSrReader.ReadLine().Split(' ');
@@ -129,7 +131,6 @@ namespace ColorExpertLED
 
 
             }
-            calSrReader.Close();
             UInt16[,] R_Ch_2D = reshape(R_Ch, X, Y);
             UInt16[,] G_Ch_2D = reshape(G_Ch, X, Y);
             UInt16[,] B_Ch_2D = reshape(B_Ch, X, Y);
@@ -208,20 +209,22 @@ namespace ColorExpertLED
                     if (sBox.MasterCabinets.ContainsKey(ch_num))
                     {
                         foreach (Cabinet _cbn in sBox.MasterCabinets[ch_num].cabinetLayout.CabinetList)
-                            makeCabinetInfoFile(ch_num, _cbn, R_Ch_2D_Dic[ch_num], G_Ch_2D_Dic[ch_num], B_Ch_2D_Dic[ch_num], destPath);
+                            if (!makeCabinetInfoFile(ch_num, _cbn, R_Ch_2D_Dic[ch_num], G_Ch_2D_Dic[ch_num], B_Ch_2D_Dic[ch_num], destPath))
+                                return false;
                     }
                     else
                         return false;
                     break;
                 case 2:
-                    // Returns at the first missing channel, so files for earlier channels may
-                    // already have been written.
+                    // Returns at the first missing channel or misfit cabinet, so files for earlier
+                    // channels may already have been written.
                     foreach (int ch_2_num in new List<int>() { 1, 2 })
                     {
                         if (sBox.MasterCabinets.ContainsKey(ch_2_num))
                         { 
                             foreach (Cabinet _cbn in sBox.MasterCabinets[ch_2_num].cabinetLayout.CabinetList)
-                                makeCabinetInfoFile(ch_2_num, _cbn, R_Ch_2D_Dic[ch_2_num], G_Ch_2D_Dic[ch_2_num], B_Ch_2D_Dic[ch_2_num], destPath);
+                                if (!makeCabinetInfoFile(ch_2_num, _cbn, R_Ch_2D_Dic[ch_2_num], G_Ch_2D_Dic[ch_2_num], B_Ch_2D_Dic[ch_2_num], destPath))
+                                    return false;
                         }
                         else
                             return false;
@@ -233,7 +236,8 @@ namespace ColorExpertLED
                         if (sBox.MasterCabinets.ContainsKey(ch_3_num))
                         { 
                             foreach (Cabinet _cbn in sBox.MasterCabinets[ch_3_num].cabinetLayout.CabinetList)
-                                makeCabinetInfoFile(ch_3_num, _cbn, R_Ch_2D_Dic[ch_3_num], G_Ch_2D_Dic[ch_3_num], B_Ch_2D_Dic[ch_3_num], destPath);
+                                if (!makeCabinetInfoFile(ch_3_num, _cbn, R_Ch_2D_Dic[ch_3_num], G_Ch_2D_Dic[ch_3_num], B_Ch_2D_Dic[ch_3_num], destPath))
+                                    return false;
                         }
                         else
                             return false;
@@ -245,7 +249,8 @@ namespace ColorExpertLED
                         if (sBox.MasterCabinets.ContainsKey(ch_4_num))
                         {
                             foreach (Cabinet _cbn in sBox.MasterCabinets[ch_4_num].cabinetLayout.CabinetList)
-                                makeCabinetInfoFile(ch_4_num, _cbn, R_Ch_2D_Dic[ch_4_num], G_Ch_2D_Dic[ch_4_num], B_Ch_2D_Dic[ch_4_num], destPath);
+                                if (!makeCabinetInfoFile(ch_4_num, _cbn, R_Ch_2D_Dic[ch_4_num], G_Ch_2D_Dic[ch_4_num], B_Ch_2D_Dic[ch_4_num], destPath))
+                                    return false;
                         }
                         else
                             return false;
@@ -358,7 +363,7 @@ namespace ColorExpertLED
                 cabiInfoFileWriter.Close();
                 //write filename to info.txt for referencing
                 cabiInfoFileWriter = new StreamWriter(Path.Combine(TargetFileDestination, "info.txt"), true);
-                cabiInfoFileWriter.Write(inFileName);
+                cabiInfoFileWriter.WriteLine(inFileName);
                 cabiInfoFileWriter.Flush();
                 cabiInfoFileWriter.Close();
             }

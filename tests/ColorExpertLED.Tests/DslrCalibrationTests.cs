@@ -179,7 +179,7 @@ namespace ColorExpertLED.Tests
                     {
                         string dir = Path.Combine(pass, "CH1", "C" + id);
                         string name = "CAL_CH1_C" + id + "_M0000000F";
-                        Assert.Equal(name, File.ReadAllText(Path.Combine(dir, "info.txt")));
+                        Assert.Equal(name + Environment.NewLine, File.ReadAllText(Path.Combine(dir, "info.txt")));
                         Assert.True(File.Exists(Path.Combine(dir, name + ".txt")));
                     }
 
@@ -301,7 +301,7 @@ namespace ColorExpertLED.Tests
                                         16383 * (x + 1) / 16, 16383 * (y + 1) / 8, 8191));
                     string name = "CAL_CH1_C" + id + "_M0000000F";
                     Assert.Equal(string.Join(Environment.NewLine, expected), File.ReadAllText(Path.Combine(dir, "CH1", "C" + id, name + ".txt")));
-                    Assert.Equal(name, File.ReadAllText(Path.Combine(dir, "CH1", "C" + id, "info.txt")));
+                    Assert.Equal(name + Environment.NewLine, File.ReadAllText(Path.Combine(dir, "CH1", "C" + id, "info.txt")));
                 }
 
                 // 1921 pixels wide needs the group on the right half (3), which the layout lacks.
