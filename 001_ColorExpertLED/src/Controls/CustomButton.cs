@@ -138,6 +138,12 @@ namespace ColorExpertLED.Controls
             sf.LineAlignment = StringAlignment.Center;
 
             e.Graphics.DrawString(Text, f, textBrush, ClientRectangle, sf);
+
+            outLinePen.Dispose();
+            b.Dispose();
+            textBrush.Dispose();
+            f.Dispose();
+            sf.Dispose();
         }
 
         private void CustomButton_MouseEnter(object sender, EventArgs e)

@@ -61,7 +61,9 @@ namespace ColorExpertLED.Popup
         {
             // Measures with the same family and size the text box gets at load; change both
             // together or the computed height drifts from the drawn text.
-            Size size = TextRenderer.MeasureText(txt.Text, new Font(FontLibrary.Families["S300"], 13F, GraphicsUnit.Pixel));
+            Size size;
+            using (Font measureFont = new Font(FontLibrary.Families["S300"], 13F, GraphicsUnit.Pixel))
+                size = TextRenderer.MeasureText(txt.Text, measureFont);
             // Integer division, so text narrower than the box gives 0 extra lines.
             int line = size.Width / HelpPopUpOpenTextBox.Width;
             Size new_size = new Size();
