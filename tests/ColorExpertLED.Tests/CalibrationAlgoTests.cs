@@ -202,5 +202,12 @@ namespace ColorExpertLED.Tests
             // PrimaryColorCCMatrix × WBCCMatrix: the white gains act on the input first
             Assert.Equal(new double[,] { { 6, 4, 1 }, { 1, 3, 3 }, { 4, 2, 7 } }, output);
         }
+
+        [Fact]
+        public void Dispose_ReachesTheNativeDestructor()
+        {
+            CalibrationAlgo algo = NewAlgo();
+            algo.Dispose();
+        }
     }
 }

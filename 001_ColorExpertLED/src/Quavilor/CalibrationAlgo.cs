@@ -57,7 +57,7 @@ namespace ColorExpertLED.Quavilor
         [DllImport("ColorExpertDLL.dll", EntryPoint = "?Calibration_ColorLuminance@CCalibrationAlgo@@QAEXPAU_CSpotData@@NH@Z", CallingConvention = CallingConvention.ThisCall)]
         private static extern void _Calibration_ColorLuminance(IntPtr ths, IntPtr SpotData, double Gain, int Color);
 
-        [DllImport("ColorExpertDLL.dll", EntryPoint = "??0CCalibrationAlgo@@QAE @XZ", CallingConvention = CallingConvention.ThisCall)]
+        [DllImport("ColorExpertDLL.dll", EntryPoint = "??1CCalibrationAlgo@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
         private static extern int _CalibrationAlgo_Destructor(IntPtr ths);
 
         /// <summary>
