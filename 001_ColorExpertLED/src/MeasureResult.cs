@@ -68,15 +68,17 @@ namespace ColorExpertLED
         }
 
         /// <summary>
-        /// Float version of ceil. The arithmetic is done in double, so cct keeps 4 decimals here
-        /// instead of becoming a whole number.
+        /// Float version of ceil. cct is worked in double, so it keeps 4 decimals here instead of
+        /// becoming a whole number. lv, x and y are taken as the decimal the float stands for, so
+        /// a value already at 2 or 4 decimals, such as 12.34, stays as it is (in double the
+        /// float's binary excess would add a step and give 12.35).
         /// </summary>
         public void ceil()
         {
             this.cct = (float)(Math.Ceiling(this.cct * 10000d) / 10000d);
-            this.lv = (float)(Math.Ceiling(this.lv * 100d) / 100d);
-            this.x = (float)(Math.Ceiling(this.x * 10000d) / 10000d);
-            this.y = (float)(Math.Ceiling(this.y * 10000d) / 10000d);
+            this.lv = (float)(Math.Ceiling((decimal)this.lv * 100m) / 100m);
+            this.x = (float)(Math.Ceiling((decimal)this.x * 10000m) / 10000m);
+            this.y = (float)(Math.Ceiling((decimal)this.y * 10000m) / 10000m);
         }
     }
 

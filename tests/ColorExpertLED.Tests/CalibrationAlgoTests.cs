@@ -209,5 +209,22 @@ namespace ColorExpertLED.Tests
             CalibrationAlgo algo = NewAlgo();
             algo.Dispose();
         }
+
+        [Fact]
+        public void FloatCeil_KeepsAReadingAlreadyAtItsDecimals_AndRoundsTheRestUp()
+        {
+            // 12.34f and 0.3127f lie slightly above their decimals in binary
+            MeasureResult_float m = new MeasureResult_float { lv = 12.34f, x = 0.3127f, y = 0.329f };
+            m.ceil();
+            Assert.Equal(12.34f, m.lv);
+            Assert.Equal(0.3127f, m.x);
+            Assert.Equal(0.329f, m.y);
+
+            m = new MeasureResult_float { lv = 12.341f, x = 0.31271f, y = 0.32901f };
+            m.ceil();
+            Assert.Equal(12.35f, m.lv);
+            Assert.Equal(0.3128f, m.x);
+            Assert.Equal(0.3291f, m.y);
+        }
     }
 }
