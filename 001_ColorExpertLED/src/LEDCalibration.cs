@@ -71,7 +71,7 @@ namespace ColorExpertLED
         /// matrix to the cabinet. Measured XYZ arrives in the four arrays. W_XYZ and the primaries
         /// are handed to the colorimeter and read back by SetSpotData, so the arrays carry each new
         /// measurement into the next step. The parameters are both input and output: whiteResult,
-        /// the colour results, MaxIteration and CCMatrixResult can all be changed here. The method
+        /// the colour results and CCMatrixResult can all be changed here. The method
         /// returns true on every path that reaches a return.
         /// </summary>
         public static bool Calibration(MasterCabinet   cabinet, 
@@ -190,16 +190,14 @@ namespace ColorExpertLED
             parentPage.CheckCancelRequest();
 
 
-            // Setting MaxIteration to 0 skips the loop and the progress padding. The change is
-            // written back through the ref parameter. It also limits the later gamut-mapping loops
-            // and their progress counts for this run.
-            if (calibrationAlgo.spotData.Done_W_Correction)  {  parameters.MaxIteration = 0;   }
             bgWorker.ReportProgress(3);
 
             int iter = 0;
             // iter is declared outside the loop so that its value after a break can size the
-            // progress padding that follows.
-            for (; iter < parameters.MaxIteration; iter++)
+            // progress padding that follows. A white that already passes after the first
+            // correction skips the loop; the padding then makes up all its progress steps, and
+            // MaxIteration stays as the caller gave it for gamut mapping and later modules.
+            for (; iter < parameters.MaxIteration && !calibrationAlgo.spotData.Done_W_Correction; iter++)
             {
                 parentPage.CheckCancelRequest();
                        
@@ -413,13 +411,12 @@ namespace ColorExpertLED
             parentPage.CheckCancelRequest();
 
 
-            // As in the double overload, this zero is written back to the caller and also limits
-            // the later gamut-mapping passes.
-            if (calibrationAlgo.spotData.Done_W_Correction) { parameters.MaxIteration = 0; }
             bgWorker.ReportProgress(3);
 
             int iter = 0;
-            for (; iter < parameters.MaxIteration; iter++)
+            // As in the double overload, a white that already passes skips the loop and keeps
+            // MaxIteration.
+            for (; iter < parameters.MaxIteration && !calibrationAlgo.spotData.Done_W_Correction; iter++)
             {
                 parentPage.CheckCancelRequest();
 

@@ -182,6 +182,18 @@ namespace ColorExpertLED.Tests
             Ui.Begin(() => Click(Find<CustomButton>("startButton")));
         }
 
+        static ColorCalibrationProgressPopup WaitForPopup()
+        {
+            ColorCalibrationProgressPopup popup = null;
+            Assert.True(Ui.WaitFor(() => (popup = Application.OpenForms.OfType<ColorCalibrationProgressPopup>().FirstOrDefault()) != null && popup.Visible));
+            return popup;
+        }
+
+        T PageField<T>(string name)
+        {
+            return (T)typeof(ColorimeterPage).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wall.Form.colorimeterPage);
+        }
+
         string WaitForMessage(string part, int timeoutMs)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
@@ -205,6 +217,7 @@ namespace ColorExpertLED.Tests
             Choose(ColorimeterWall.SBoxIP, module, mode);
             int from = wall.LineCount;
             Start();
+            ColorCalibrationProgressPopup popup = WaitForPopup();
 
             string message = WaitForMessage("completed", 180000);
             Assert.NotNull(message);
@@ -221,6 +234,14 @@ namespace ColorExpertLED.Tests
             string[] shown = Ui.Run(() => Find<ListView>("ccMatrixListView").Items.Cast<ListViewItem>()
                 .SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text)).ToArray());
             Assert.Equal(row, string.Join(", ", shown));
+            if (mode != "RGB Luminance")
+            {
+                // White passes after its first correction: the run keeps the iteration count
+                // entered, for gamut mapping and every later module, and the bar ends full.
+                Assert.Equal(1, PageField<ColorimeterPage.InputParameters>("parameters").MaxIteration);
+                ProgressBar bar = popup.Controls.OfType<ProgressBar>().Single();
+                Assert.Equal(bar.Maximum, Ui.Run(() => bar.Value));
+            }
             if (mode == "White Balance")
             {
                 // The balanced wall now shows the D65 target white at 380 cd/m².
