@@ -59,6 +59,14 @@ namespace ColorExpertLED
             }
             catch (Exception ex)
             {
+                // A setup call that throws after AutoConnect leaves the device connected with
+                // bConnected false, so the connection is released here as disconnect() does.
+                if (this.objCa200_2 != null)
+                {
+                    this.objCa200_2.AutoDisconnect();
+                    this.objCa200_2.Dispose();
+                    this.objCa200_2 = null;
+                }
                 throw ex;
             }
         }
@@ -80,7 +88,10 @@ namespace ColorExpertLED
         public override MeasureResult DoMeasurement(double[] getData)
         {
             MeasureResult result = new MeasureResult();
-            this.measure(result);
+            // measure() has already shown why it failed; the run stops instead of taking the
+            // zeros as a reading.
+            if (!this.measure(result))
+                throw new CancelReqestException();
             // getData must hold at least five elements, filled in the order X, Y, Z, cct, duv.
             getData[0] = result.X;
             getData[1] = result.Y;

@@ -287,6 +287,21 @@ namespace ColorExpertLED.Tests
         }
 
         [Fact]
+        public void ColorimeterLostDuringTheRunGivesStopWithoutResultFile()
+        {
+            Choose(ColorimeterWall.SBoxIP, 1, "White Balance");
+            Start();
+            ColorCalibrationProgressPopup popup = WaitForPopup();
+            // The probe's link drops before the first pattern is measured.
+            PageField<ColorimeterDevice>("colorimeter").disconnect();
+            Assert.True(Ui.WaitFor(() => popup.PopupResult != null, 120000));
+            Assert.Equal("STOP", popup.PopupResult);
+            Assert.NotNull(WaitForMessage("Measure failed", 1000));
+            Assert.Null(WaitForMessage("completed", 1000));
+            Assert.False(File.Exists(ResultFile));
+        }
+
+        [Fact]
         public void UnreachableMasterCabinetEndsWithoutResultFile()
         {
             Choose(ColorimeterWall.LostSBoxIP, 1, "RGB Luminance");
