@@ -95,8 +95,14 @@ namespace ColorExpertLED
             GC.Collect();
             GC.WaitForPendingFinalizers();
 
-            // Cancelled is true only when DoWork set e.Cancel. Any other ending, including an
-            // exception thrown out of DoWork, closes with COMPLETE.
+            // An exception out of DoWork (a device or file error) is shown and the run ends as
+            // stopped. Cancelled is true only when DoWork set e.Cancel.
+            if (e.Error != null)
+            {
+                MessageBox.ShowMessageBox(e.Error.Message);
+                ClosePopup("STOP");
+                return;
+            }
             if (e.Cancelled)
             {
                 ClosePopup("STOP");
@@ -187,8 +193,8 @@ namespace ColorExpertLED
                 }
 
                 Logger.WowWriteLine("Trying S-Box Connection");
-                // This is connected once per group but disconnected only after the last group or
-                // on a cancel inside the measurement block.
+                // This is connected once per group and disconnected with the group's master
+                // cabinet, so no group leaves it open for the next.
                 sBox.connectSbox();
                 Logger.WowWriteLine("Complete Connection");
 
@@ -321,6 +327,7 @@ namespace ColorExpertLED
                     // The cabinet is disconnected before the file is written because writing uses
                     // only parameters and the cabinet layout.
                     masterCabinet.disconnect();
+                    sBox.disconnectSBox();
                     Logger.WowWriteLine("Complete disconnection");
 
                     Logger.WowWriteLine("Making Result File (CCMatrix)");
@@ -333,6 +340,12 @@ namespace ColorExpertLED
                     masterCabinet.disconnect();
                     sBox.disconnectSBox();
                     return;
+                }
+                catch (Exception)
+                {
+                    masterCabinet.disconnect();
+                    sBox.disconnectSBox();
+                    throw;
                 }
             }
 

@@ -302,6 +302,30 @@ namespace ColorExpertLED.Tests
         }
 
         [Fact]
+        public void ResultFileThatCannotBeWrittenGivesStopNotComplete()
+        {
+            Choose(ColorimeterWall.SBoxIP, 1, "White Balance");
+            string folder = Properties.Settings.Default.COLORI_PATH;
+            // A file stands where the result folder is to be made.
+            string blocker = Path.GetTempFileName();
+            Properties.Settings.Default.COLORI_PATH = Path.Combine(blocker, "Colorimeter");
+            try
+            {
+                Start();
+                ColorCalibrationProgressPopup popup = WaitForPopup();
+                Assert.True(Ui.WaitFor(() => popup.PopupResult != null, 180000));
+                Assert.Equal("STOP", popup.PopupResult);
+                Assert.NotNull(WaitForMessage(blocker, 5000));
+                Assert.Null(WaitForMessage("completed", 1000));
+            }
+            finally
+            {
+                Properties.Settings.Default.COLORI_PATH = folder;
+                File.Delete(blocker);
+            }
+        }
+
+        [Fact]
         public void UnreachableMasterCabinetEndsWithoutResultFile()
         {
             Choose(ColorimeterWall.LostSBoxIP, 1, "RGB Luminance");
