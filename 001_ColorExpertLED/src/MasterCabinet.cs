@@ -42,6 +42,8 @@ namespace ColorExpertLED
                 // The wall controller is always reached on TCP port 1515.
                 IPEndPoint ep = new IPEndPoint(IPAddress.Parse(IP), 1515);
 
+                // A second connect releases the previous socket; its reader then ends.
+                disconnect();
                 socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 socket.Connect(ep);
 
@@ -50,13 +52,14 @@ namespace ColorExpertLED
                 if (socket.Connected)
                 {
                     socketThread = new Thread(cabinetSocketWorkerThread);
-                    socketThread.Start();
+                    socketThread.Start(socket);
                 }
 
                 return true;
             }
             catch(Exception ex)
             {
+                disconnect();
                 MessageBox.ShowMessageBox("Master Cabinet Connect failed : " + ex.Message);
                 return false;
             }
@@ -66,9 +69,11 @@ namespace ColorExpertLED
         /// Incoming data is read and discarded; the loop ends when the peer closes or the socket
         /// fails, including when disconnect closes it.
         /// </summary>
-        void cabinetSocketWorkerThread()
+        void cabinetSocketWorkerThread(object state)
         {
             Byte[] buffer = new Byte[1024];
+            // disconnect clears the field, so the thread is handed its own reference.
+            Socket socket = (Socket)state;
 
             while (true)
             {
@@ -81,7 +86,7 @@ namespace ColorExpertLED
                         break;
                     }
                 }
-                catch (SocketException)
+                catch (Exception)
                 {
                     break;
                 }
@@ -402,9 +407,10 @@ namespace ColorExpertLED
 
         public void disconnect()
         {
-            if (socket != null && socket.Connected)
+            if (socket != null)
             {
-                socket.Shutdown(SocketShutdown.Both);
+                if (socket.Connected)
+                    socket.Shutdown(SocketShutdown.Both);
                 socket.Close();
                 socket = null;
             }
