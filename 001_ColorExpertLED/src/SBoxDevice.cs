@@ -246,6 +246,8 @@ namespace ColorExpertLED
                 // The S-Box is always reached on TCP port 1515. A malformed IP string throws here
                 // and ends up in the failure message box.
                 IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(IP), 1515);
+                // A second connect releases the previous socket; its reader then ends.
+                disconnectSBox();
                 sboxSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 sboxSocket.Connect(endPoint);
                 if (sboxSocket.Connected)
@@ -253,41 +255,45 @@ namespace ColorExpertLED
                     // The reader thread is started only after a successful connect. The method
                     // returns true even if Connected reads false.
                     sboxSocketThread = new System.Threading.Thread(sboxClientWorkerThread);
-                    sboxSocketThread.Start();
+                    sboxSocketThread.Start(sboxSocket);
                     disconnectFlag = false;
                 }
                 return true;
             }
             catch(Exception ex)
             {
+                disconnectSBox();
                 MessageBox.ShowMessageBox("S-Box Connect failed : " + ex.Message);
                 return false;
             }
         }
         public void disconnectSBox()
         {
-            // An unconnected or null socket is left as it is.
-            if (sboxSocket != null && sboxSocket.Connected)
+            // A null socket is left as it is; an unconnected one is only closed.
+            if (sboxSocket != null)
             {
                 // After Disconnect(false) the socket cannot be reused, so connectSbox always
                 // creates a new one.
-                sboxSocket.Disconnect(false);
+                if (sboxSocket.Connected)
+                    sboxSocket.Disconnect(false);
                 sboxSocket.Close();
                 sboxSocket = null;
             }
         }
-        private void sboxClientWorkerThread()
+        private void sboxClientWorkerThread(object state)
         {
             Byte[] bytes = new Byte[1024];
-            // disconnectSBox clears the field, so the thread keeps its own reference.
-            Socket socket = sboxSocket;
-            // Incoming bytes are read and discarded. The loop ends when the socket disconnects or
-            // Receive throws, for example after the socket is closed.
+            // disconnectSBox clears the field, so the thread is handed its own reference.
+            Socket socket = (Socket)state;
+            // Incoming bytes are read and discarded. The loop ends when the socket disconnects,
+            // the device closes the connection (Receive returns 0) or Receive throws, for example
+            // after the socket is closed.
             while (socket.Connected)
             {
                 try
                 {
-                    socket.Receive(bytes);
+                    if (socket.Receive(bytes) == 0)
+                        break;
                 } catch(Exception)
                 {
                     break;

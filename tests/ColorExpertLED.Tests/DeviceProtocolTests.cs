@@ -5,7 +5,9 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -236,6 +238,25 @@ namespace ColorExpertLED.Tests
                 for (int r = 0; r < 3; r++)
                     AssertCCFrame(frames[r], 1, 2, r, ExpectedRows[COLOR.BLUE][r]);
             }
+        }
+
+        [Fact]
+        public void SBoxReaderEndsWhenTheDeviceClosesTheConnection()
+        {
+            // An S-Box of its own that accepts the connection and closes it at once.
+            var listener = new TcpListener(IPAddress.Parse("127.0.0.24"), 1515);
+            listener.Start();
+            try
+            {
+                using (var sbox = new SBoxDevice("127.0.0.24"))
+                {
+                    Assert.True(sbox.connectSbox());
+                    listener.AcceptSocket().Close();
+                    var reader = (Thread)typeof(SBoxDevice).GetField("sboxSocketThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sbox);
+                    Assert.True(reader.Join(5000), "the reader still runs after the S-Box closed the connection");
+                }
+            }
+            finally { listener.Stop(); }
         }
 
         static T WithProbe<T>(string address, Func<T> action)
