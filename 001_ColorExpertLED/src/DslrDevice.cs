@@ -166,7 +166,10 @@ namespace ColorExpertLED
                 if (cameraConnect)
                     camera.TakePhotoShutterAsync();
                 else
+                {
+                    remainPictureCnt = 0;
                     return false;
+                }
 
                 int t = 0;
 
@@ -181,7 +184,10 @@ namespace ColorExpertLED
                     t++;
 
                     if (!cameraConnect)
+                    {
+                        remainPictureCnt = 0;
                         return false;
+                    }
                 }
                 return true;
 
@@ -215,15 +221,17 @@ namespace ColorExpertLED
         }
 
         /// <summary>
-        /// The bitmap is disposed without LiveLock, so a caller holding LiveBmp can find it
-        /// disposed.
+        /// The bitmap is disposed inside LiveLock, as the live view callback does.
         /// </summary>
         public void stopLiveMode()
         {
-            if (null != liveBmp)
+            lock (LiveLock)
             {
-                liveBmp.Dispose();
-                liveBmp = null;
+                if (null != liveBmp)
+                {
+                    liveBmp.Dispose();
+                    liveBmp = null;
+                }
             }
             camera.LiveViewUpdated -= Camera_LiveViewUpdated;
             // StopLiveView is called only while the session is still open, for example after a
@@ -252,8 +260,9 @@ namespace ColorExpertLED
                 }
                 sender.DownloadFile(Info, dir);
                 // Lowered only when the download succeeds. A failed download leaves the count high
-                // until the timeout resets it.
-                remainPictureCnt--;
+                // until the timeout resets it; a download after that reset leaves it at zero.
+                if (remainPictureCnt > 0)
+                    remainPictureCnt--;
             }
             catch (Exception e)
             {
@@ -265,13 +274,11 @@ namespace ColorExpertLED
         {
             try
             {
-                // Disconnected is raised with no null check, so a shutdown with no subscriber
-                // throws, and the catch only shows a message.
                 if (eventID == StateEventID.Shutdown)
                 {
                     cameraConnect = false;
                     disconnect();
-                    Disconnected(this, null);
+                    Disconnected?.Invoke(this, null);
                 }
             }
             catch (Exception e)
@@ -290,6 +297,7 @@ namespace ColorExpertLED
         {
             try
             {
+                Bitmap frame;
                 lock (LiveLock)
                 {
                     if (null != liveBmp)
@@ -298,13 +306,15 @@ namespace ColorExpertLED
                         liveBmp = null;
                     }
                     liveBmp = new Bitmap(img);
+                    frame = liveBmp;
                 }
 
                 if (LiveImageUpdated != null)
                 {
-                    // The handler is given the shared bitmap, which the next frame disposes. It
-                    // must copy it if it keeps it beyond the call.
-                    LiveImageUpdated(liveBmp, null);
+                    // The handler is given this frame's bitmap, which the next frame or
+                    // stopLiveMode may dispose at any time; to keep the frame, copy LiveBmp
+                    // inside LiveLock.
+                    LiveImageUpdated(frame, null);
                 }
             }
             catch (Exception e)

@@ -10,6 +10,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -236,6 +238,45 @@ namespace ColorExpertLED.Tests
             Assert.Equal(0, camera.GetInt32Setting(PropertyID.Evf_DepthOfFieldPreview));
             Assert.Equal("0", Ui.Run(() => Find<Label>("brightnessLabel").Text));
             Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// TakePhotoSync, as the calibration pass calls it off the UI thread: each shot waits for
+        /// its own photo, even after a photo that came too late or a camera switched off.
+        /// </summary>
+        [Fact]
+        public void TakePhotoSyncWaitsForItsOwnPhotoAfterALateOneOrACameraSwitchedOff()
+        {
+            Camera camera = OpenPage();
+            // Photos 1 and 3 are held in the camera until released; photo 1 past the wait's ~22 s.
+            ManualResetEvent release = new ManualResetEvent(false);
+            int raised = 0, handled = 0;
+            camera.DownloadReady += (s, i) => { if (Interlocked.Increment(ref raised) != 2) release.WaitOne(); };
+            Ui.Run(() => Ui.Click(Ui.Find<Control>(Cover(), "connectButton")));
+            camera.DownloadReady += (s, i) => Interlocked.Increment(ref handled);
+            DslrDevice device = page.Camera;
+
+            Assert.False(device.TakePhotoSync(false));
+            release.Set();
+            Assert.True(Ui.WaitFor(() => handled == 1));
+            Assert.Single(Directory.GetFiles(photoDir));
+            // The late photo does not count for the next shot, which returns once its own is in.
+            Assert.True(device.TakePhotoSync(false));
+            Assert.Equal(2, Directory.GetFiles(photoDir).Length);
+            Assert.False(device.IsDownLoading);
+
+            // Switched off while a shot waits, and shooting while off: both fail and leave no
+            // download pending.
+            release.Reset();
+            Task<bool> shot = Task.Run(() => device.TakePhotoSync(false));
+            Assert.True(Ui.WaitFor(() => raised == 3));
+            camera.SwitchOff();
+            Assert.False(shot.Result);
+            Assert.False(device.IsDownLoading);
+            Assert.False(device.TakePhotoSync(false));
+            Assert.False(device.IsDownLoading);
+            release.Set();
+            Assert.True(Ui.WaitFor(() => handled == 3));
         }
 
         static void Mouse(Control control, string method, int x, int y)
