@@ -93,6 +93,7 @@ namespace ColorExpertLED.Controls
         public void unsetLiveMode()
         {
             dslr.stopLiveMode();
+            dslr.LiveImageUpdated -= Camera_LiveImageUpdated;
             liveMode = false;
             // A zero width makes ZoomImage return null and stops paints from rebuilding the zoom
             // bitmap.
@@ -183,6 +184,8 @@ namespace ColorExpertLED.Controls
             {
                 e.Graphics.DrawRectangle(zoomingPen, zoomArea);
             }
+            drawingPen.Dispose();
+            zoomingPen.Dispose();
         }
 
         private void LiveViewPictureBox_Paint(object sender, PaintEventArgs e)
@@ -297,10 +300,12 @@ namespace ColorExpertLED.Controls
 
             //draw bitmap
             tempBmp = BitmapConverter.ToBitmap(Input_Mat);
+            foreach (Mat mat in new[] { Input_Mat, gray_img, bitImg, out_img, Output_name, labels, stats, centroids })
+                mat.Dispose();
 
             // Scaled into liveViewSize at the top-left, matching the overlay's coordinates.
             e.Graphics.DrawImage(tempBmp, 0, 0, liveViewSize.Width, liveViewSize.Height);
-            e.Dispose();
+            tempBmp.Dispose();
             // The zoom bitmap is rebuilt from every new frame once the drag has finished.
             if (!liveViewDragging && zoomArea.Width != 0)
             {
@@ -335,6 +340,7 @@ namespace ColorExpertLED.Controls
                 zoomBmp.Dispose();
 
             zoomBmp = CopyROIbitmap(backupOrgBmp, copiedArea);
+            backupOrgBmp.Dispose();
             ZoomImageUpdated.Invoke(this, zoomBmp);
         }
 
