@@ -637,7 +637,7 @@ namespace ColorExpertLED
             {
                 if (liveViewer.LiveMode)
                 {
-                    this.stopLiveView();
+                    liveViewCheckbox.Checked = false;
                 }
 
                 CalibrationOption option = new CalibrationOption();
