@@ -163,13 +163,12 @@ namespace ColorExpertLED
                 if (wait)
                     System.Threading.Thread.Sleep(500);
 
+                // A camera that is off, here or during the wait, throws to the catch below, which
+                // resets the count and returns false without a message box, as the timeout does.
                 if (cameraConnect)
                     camera.TakePhotoShutterAsync();
                 else
-                {
-                    remainPictureCnt = 0;
-                    return false;
-                }
+                    throw new System.InvalidProgramException();
 
                 int t = 0;
 
@@ -184,10 +183,7 @@ namespace ColorExpertLED
                     t++;
 
                     if (!cameraConnect)
-                    {
-                        remainPictureCnt = 0;
-                        return false;
-                    }
+                        throw new System.InvalidProgramException();
                 }
                 return true;
 

@@ -277,8 +277,7 @@ namespace ColorExpertLED.Tests
         {
             Choose(ColorimeterWall.SBoxIP, 1, "White Balance");
             Start();
-            ColorCalibrationProgressPopup popup = null;
-            Assert.True(Ui.WaitFor(() => (popup = Application.OpenForms.OfType<ColorCalibrationProgressPopup>().FirstOrDefault()) != null && popup.Visible));
+            ColorCalibrationProgressPopup popup = WaitForPopup();
             Ui.Run(() => Click(popup.Controls.OfType<ImageTextButton>().Single()));
             Assert.True(Ui.WaitFor(() => popup.PopupResult != null, 30000));
             Assert.Equal("STOP", popup.PopupResult);
