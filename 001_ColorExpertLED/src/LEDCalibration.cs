@@ -272,15 +272,15 @@ namespace ColorExpertLED
 
             // Working copies of the two 3x3 matrices are handed to CommonMatrix, which writes its
             // result into output. output is then copied into CCMatrix.
-            double[,] test1             = new double[3, 3];
-            double[,] test2             = new double[3, 3];
+            double[,] wbMatrix          = new double[3, 3];
+            double[,] primaryMatrix     = new double[3, 3];
             double[,] output            = new double[3, 3];
             for (int i = 0; i < 3; i++)
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    test1[i, j]    = calibrationAlgo.spotData.WBCCMatrix[i, j];
-                    test2[i, j]    = calibrationAlgo.spotData.PrimaryColorCCMatrix[i, j];
+                    wbMatrix[i, j]      = calibrationAlgo.spotData.WBCCMatrix[i, j];
+                    primaryMatrix[i, j] = calibrationAlgo.spotData.PrimaryColorCCMatrix[i, j];
                 }
             }
 
@@ -288,7 +288,7 @@ namespace ColorExpertLED
             parentPage.CheckCancelRequest();
 
 
-            calibrationAlgo.CommonMatrix(test1, test2, output);
+            calibrationAlgo.CommonMatrix(wbMatrix, primaryMatrix, output);
 
             for (int i = 0; i < 3; i++)
             {
@@ -482,15 +482,15 @@ namespace ColorExpertLED
                 calibrationAlgo.spotData.PrimaryColorCCMatrix[0, 2] = 0; calibrationAlgo.spotData.PrimaryColorCCMatrix[1, 2] = 0; calibrationAlgo.spotData.PrimaryColorCCMatrix[2, 2] = 1;
             }
 
-            double[,] test1 = new double[3, 3];
-            double[,] test2 = new double[3, 3];
+            double[,] wbMatrix = new double[3, 3];
+            double[,] primaryMatrix = new double[3, 3];
             double[,] output = new double[3, 3];
             for (int i = 0; i < 3; i++)
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    test1[i, j] = calibrationAlgo.spotData.WBCCMatrix[i, j];
-                    test2[i, j] = calibrationAlgo.spotData.PrimaryColorCCMatrix[i, j];
+                    wbMatrix[i, j] = calibrationAlgo.spotData.WBCCMatrix[i, j];
+                    primaryMatrix[i, j] = calibrationAlgo.spotData.PrimaryColorCCMatrix[i, j];
                 }
             }
 
@@ -498,7 +498,7 @@ namespace ColorExpertLED
             parentPage.CheckCancelRequest();
 
 
-            calibrationAlgo.CommonMatrix(test1, test2, output);
+            calibrationAlgo.CommonMatrix(wbMatrix, primaryMatrix, output);
 
             for (int i = 0; i < 3; i++)
             {
