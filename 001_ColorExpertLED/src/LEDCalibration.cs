@@ -738,7 +738,7 @@ namespace ColorExpertLED
             // The colorimeter writes into this buffer. SetSpotData reads only its first three
             // entries, as XYZ.
             double[]                   colorData = new double[5];  //fullScreenPage에 사용하기 위해 5개.
-            int                             colorIndex = 0;
+            int                             iteration = 0;
 
             CIE                             X = new CIE();
             CIE                             Target = new CIE();
@@ -754,7 +754,7 @@ namespace ColorExpertLED
 
 
             // Step 0 computes the first gamut matrix from the initial measurements. Later steps
-            // pass colorIndex+1.
+            // pass iteration+1.
             calibrationAlgo.Calibration_GamutMapping(ref calibrationAlgo.spotData, tg_r, tg_g, tg_b, 0, (int)color);
 
             cabinet.SendModuleCC        (parameters.MDC_CainetID, 
@@ -889,13 +889,13 @@ namespace ColorExpertLED
 
             parentPage.CheckCancelRequest();
 
-            // colorIndex is declared outside the loop so that its value after a break sizes the
+            // iteration is declared outside the loop so that its value after a break sizes the
             // padding below.
-            for (colorIndex = 0; colorIndex < parameters.MaxIteration; colorIndex++)
+            for (iteration = 0; iteration < parameters.MaxIteration; iteration++)
             {
                 parentPage.CheckCancelRequest();
 
-                calibrationAlgo.Calibration_GamutMapping(ref calibrationAlgo.spotData, tg_r, tg_g, tg_b, colorIndex+1, (int)color);
+                calibrationAlgo.Calibration_GamutMapping(ref calibrationAlgo.spotData, tg_r, tg_g, tg_b, iteration+1, (int)color);
 
 
                 cabinet.SendModuleCC(   parameters.MDC_CainetID, 
@@ -912,7 +912,7 @@ namespace ColorExpertLED
                 
                 Logger.WriteLine("x : {0:F4} y : {1:F4} Y : {2:F4}",  new Object[]{measured.x, measured.y, measured.Y});
 
-                bool outputIter = false;
+                bool done = false;
 
                 switch (color)
                 {
@@ -930,7 +930,7 @@ namespace ColorExpertLED
 
                                                         // The log numbering starts at 2, because the pass
                                                         // before the loop was the first correction.
-                                                        Logger.WriteLine("{0} Correction Result : Red", new Object[]{colorIndex+2});
+                                                        Logger.WriteLine("{0} Correction Result : Red", new Object[]{iteration+2});
                                                         Logger.WriteLine("R Delta E = {0:F3}", new Object[] { calibrationAlgo.spotData.R_DeltaE } );
                                                         Logger.WriteLine("R Delta uv ={0:F4}", new Object[] { calibrationAlgo.spotData.R_Deltauv } );
                                                         Logger.WriteLine("R Lv Ratio = {0:F3}", new Object[] { calibrationAlgo.spotData.R_LvRatio } );
@@ -938,7 +938,7 @@ namespace ColorExpertLED
 
 
                                                         calibrationAlgo.CheckThreshold(ref calibrationAlgo.spotData, tg_r, 0);
-                                                        outputIter = calibrationAlgo.spotData.Done_R_Correction;
+                                                        done = calibrationAlgo.spotData.Done_R_Correction;
                                                                 
                                                         break;
                                
@@ -954,14 +954,14 @@ namespace ColorExpertLED
                                                         calibrationAlgo.spotData.G_Deltauv = calibrationAlgo.CIE1976_duv((calibrationAlgo.spotData.G_xyY[0]), (calibrationAlgo.spotData.G_xyY[1]), Target.x, Target.y);
                                                         calibrationAlgo.spotData.G_LvRatio = calibrationAlgo.LuminaceRatio(calibrationAlgo.spotData.G_xyY[2], Target.Y);
 
-                                                        Logger.WriteLine("{0} Correction Result : Green", new Object[] { colorIndex + 2 });
+                                                        Logger.WriteLine("{0} Correction Result : Green", new Object[] { iteration + 2 });
                                                         Logger.WriteLine("G Delta E = {0:F3}", new Object[] { calibrationAlgo.spotData.G_DeltaE });
                                                         Logger.WriteLine("G Delta uv ={0:F4}", new Object[] { calibrationAlgo.spotData.G_Deltauv });
                                                         Logger.WriteLine("G Lv Ratio = {0:F3}", new Object[] { calibrationAlgo.spotData.G_LvRatio });
                                                         Logger.WriteLine("", new Object[] { });
 
                                                         calibrationAlgo.CheckThreshold(ref calibrationAlgo.spotData, tg_g, 1);
-                                                        outputIter = calibrationAlgo.spotData.Done_G_Correction;
+                                                        done = calibrationAlgo.spotData.Done_G_Correction;
 
                                                         break;
 
@@ -977,21 +977,21 @@ namespace ColorExpertLED
                                                         calibrationAlgo.spotData.B_Deltauv = calibrationAlgo.CIE1976_duv((calibrationAlgo.spotData.B_xyY[0]), (calibrationAlgo.spotData.B_xyY[1]), Target.x, Target.y);
                                                         calibrationAlgo.spotData.B_LvRatio = calibrationAlgo.LuminaceRatio(calibrationAlgo.spotData.B_xyY[2], Target.Y);
 
-                                                        Logger.WriteLine("{0} Correction Result : Blue", new Object[] { colorIndex + 2 });
+                                                        Logger.WriteLine("{0} Correction Result : Blue", new Object[] { iteration + 2 });
                                                         Logger.WriteLine("B Delta E = {0:F3}", new Object[] { calibrationAlgo.spotData.B_DeltaE });
                                                         Logger.WriteLine("B Delta uv ={0:F4}", new Object[] { calibrationAlgo.spotData.B_Deltauv });
                                                         Logger.WriteLine("B Lv Ratio = {0:F3}", new Object[] { calibrationAlgo.spotData.B_LvRatio });
                                                         Logger.WriteLine("", new Object[] { });
 
                                                         calibrationAlgo.CheckThreshold(ref calibrationAlgo.spotData, tg_b, 2);
-                                                        outputIter = calibrationAlgo.spotData.Done_B_Correction;
+                                                        done = calibrationAlgo.spotData.Done_B_Correction;
 
                                                         break;
                 }     
 
                 // Stops on a pass before ReportProgress(3). The padding loop makes up the missing
                 // report.
-                if (outputIter)
+                if (done)
                     break;
 
 
@@ -999,7 +999,7 @@ namespace ColorExpertLED
             }
 
             //ProgressBar 조정
-            for (int iter = 0; iter < (parameters.MaxIteration - colorIndex); iter++)
+            for (int iter = 0; iter < (parameters.MaxIteration - iteration); iter++)
             {
                 backgroundWorker.ReportProgress(3);
             }
@@ -1032,7 +1032,7 @@ namespace ColorExpertLED
         {
 
             float[] colorData = new float[5];  //fullScreenPage에 사용하기 위해 5개.
-            int colorIndex = 0;
+            int iteration = 0;
 
             CIE X = new CIE();
             CIE Target = new CIE();
@@ -1172,11 +1172,11 @@ namespace ColorExpertLED
 
             parentPage.CheckCancelRequest();
 
-            for (colorIndex = 0; colorIndex < parameters.MaxIteration; colorIndex++)
+            for (iteration = 0; iteration < parameters.MaxIteration; iteration++)
             {
                 parentPage.CheckCancelRequest();
 
-                calibrationAlgo.Calibration_GamutMapping(ref calibrationAlgo.spotData, tg_r, tg_g, tg_b, colorIndex + 1, (int)color);
+                calibrationAlgo.Calibration_GamutMapping(ref calibrationAlgo.spotData, tg_r, tg_g, tg_b, iteration + 1, (int)color);
 
 
                 cabinet.SendModuleCC(parameters.MDC_CainetID,
@@ -1188,7 +1188,7 @@ namespace ColorExpertLED
 
                 measured = colorimeter.DoMeasurement(colorData);
 
-                bool outputIter = false;
+                bool done = false;
 
                 switch (color)
                 {
@@ -1204,7 +1204,7 @@ namespace ColorExpertLED
                         calibrationAlgo.spotData.R_Deltauv = calibrationAlgo.CIE1976_duv((calibrationAlgo.spotData.R_xyY[0]), (calibrationAlgo.spotData.R_xyY[1]), Target.x, Target.y);
                         calibrationAlgo.spotData.R_LvRatio = calibrationAlgo.LuminaceRatio(calibrationAlgo.spotData.R_xyY[2], Target.Y);
 
-                        Logger.WriteLine("{0} Correction Result : Red", new Object[] { colorIndex + 2 });
+                        Logger.WriteLine("{0} Correction Result : Red", new Object[] { iteration + 2 });
                         Logger.WriteLine("R Delta E = {0:F3}", new Object[] { calibrationAlgo.spotData.R_DeltaE });
                         Logger.WriteLine("R Delta uv ={0:F4}", new Object[] { calibrationAlgo.spotData.R_Deltauv });
                         Logger.WriteLine("R Lv Ratio = {0:F3}", new Object[] { calibrationAlgo.spotData.R_LvRatio });
@@ -1212,7 +1212,7 @@ namespace ColorExpertLED
 
 
                         calibrationAlgo.CheckThreshold(ref calibrationAlgo.spotData, tg_r, 0);
-                        outputIter = calibrationAlgo.spotData.Done_R_Correction;
+                        done = calibrationAlgo.spotData.Done_R_Correction;
 
                         break;
 
@@ -1228,14 +1228,14 @@ namespace ColorExpertLED
                         calibrationAlgo.spotData.G_Deltauv = calibrationAlgo.CIE1976_duv((calibrationAlgo.spotData.G_xyY[0]), (calibrationAlgo.spotData.G_xyY[1]), Target.x, Target.y);
                         calibrationAlgo.spotData.G_LvRatio = calibrationAlgo.LuminaceRatio(calibrationAlgo.spotData.G_xyY[2], Target.Y);
 
-                        Logger.WriteLine("{0} Correction Result : Green", new Object[] { colorIndex + 2 });
+                        Logger.WriteLine("{0} Correction Result : Green", new Object[] { iteration + 2 });
                         Logger.WriteLine("G Delta E = {0:F3}", new Object[] { calibrationAlgo.spotData.G_DeltaE });
                         Logger.WriteLine("G Delta uv ={0:F4}", new Object[] { calibrationAlgo.spotData.G_Deltauv });
                         Logger.WriteLine("G Lv Ratio = {0:F3}", new Object[] { calibrationAlgo.spotData.G_LvRatio });
                         Logger.WriteLine("", new Object[] { });
 
                         calibrationAlgo.CheckThreshold(ref calibrationAlgo.spotData, tg_g, 1);
-                        outputIter = calibrationAlgo.spotData.Done_G_Correction;
+                        done = calibrationAlgo.spotData.Done_G_Correction;
 
                         break;
 
@@ -1251,19 +1251,19 @@ namespace ColorExpertLED
                         calibrationAlgo.spotData.B_Deltauv = calibrationAlgo.CIE1976_duv((calibrationAlgo.spotData.B_xyY[0]), (calibrationAlgo.spotData.B_xyY[1]), Target.x, Target.y);
                         calibrationAlgo.spotData.B_LvRatio = calibrationAlgo.LuminaceRatio(calibrationAlgo.spotData.B_xyY[2], Target.Y);
 
-                        Logger.WriteLine("{0} Correction Result : Blue", new Object[] { colorIndex + 2 });
+                        Logger.WriteLine("{0} Correction Result : Blue", new Object[] { iteration + 2 });
                         Logger.WriteLine("B Delta E = {0:F3}", new Object[] { calibrationAlgo.spotData.B_DeltaE });
                         Logger.WriteLine("B Delta uv ={0:F4}", new Object[] { calibrationAlgo.spotData.B_Deltauv });
                         Logger.WriteLine("B Lv Ratio = {0:F3}", new Object[] { calibrationAlgo.spotData.B_LvRatio });
                         Logger.WriteLine("", new Object[] { });
 
                         calibrationAlgo.CheckThreshold(ref calibrationAlgo.spotData, tg_b, 2);
-                        outputIter = calibrationAlgo.spotData.Done_B_Correction;
+                        done = calibrationAlgo.spotData.Done_B_Correction;
 
                         break;
                 }
 
-                if (outputIter)
+                if (done)
                     break;
 
 
@@ -1272,7 +1272,7 @@ namespace ColorExpertLED
 
 
             //ProgressBar 조정
-            for (int iter = 0; iter < (parameters.MaxIteration - colorIndex); iter++)
+            for (int iter = 0; iter < (parameters.MaxIteration - iteration); iter++)
             {
                 backgroundWorker.ReportProgress(3);
             }
