@@ -21,13 +21,13 @@ namespace ColorExpertLED
         private static System.UInt16[,] reshape(List<UInt16> array, int col, int row)
         {
             UInt16[,] output2D = new UInt16[col, row];
-            int listlength = 0;
+            int index = 0;
             for (int j = 0; j < row; j++)
             {
                 for (int i = 0; i < col; i++)
                 {
-                    output2D[i, j] = array[listlength];
-                    listlength++;
+                    output2D[i, j] = array[index];
+                    index++;
                 }
             }
             return output2D;
@@ -43,13 +43,13 @@ namespace ColorExpertLED
 
             UInt16[] destination_array = new UInt16[col * row];
 
-            int listlength = 0;
+            int index = 0;
             for (int j = fromY - 1; j < toY; j++)
             {
                 for (int i = fromX - 1; i < toX; i++)
                 {
-                    destination_array[listlength] = source[i, j];
-                    listlength++;
+                    destination_array[index] = source[i, j];
+                    index++;
                 }
             }
             return destination_array;
@@ -273,16 +273,16 @@ namespace ColorExpertLED
             calSrX = R_Ch.GetLength(0);
             calSrY = R_Ch.GetLength(1);
 
-            //Check if Canin 1 position is part of calSrX,calSrY
+            //Check if the cabinet lies inside calSrX,calSrY
             if (calSrX >= cabinet.cx + cabinet.cWidth && calSrY >= cabinet.cy + cabinet.cHeight)
             {
                 //Generate module bit mask
-                int moduleIPAddreInt = 0;
+                int moduleMask = 0;
                 for (int i = 0; i < cabinet.ModuleCount; i++)
                 {
                     // Sets the low ModuleCount bits. For example, 6 modules give 0x3F, printed as
                     // 0000003F in the file name.
-                    moduleIPAddreInt += (int)Math.Pow(2, i);
+                    moduleMask += (int)Math.Pow(2, i);
                 }
 
                 string TargetFileDestination = Path.Combine(destPath, string.Format("CH{0}", Ch_num), string.Format("C{0}", cabinet.id));
@@ -295,7 +295,7 @@ namespace ColorExpertLED
 
 
      
-                string inFileName = string.Format("CAL_CH{0}_C{1}_M{2:X8}",Ch_num, cabinet.id, moduleIPAddreInt);
+                string inFileName = string.Format("CAL_CH{0}_C{1}_M{2:X8}",Ch_num, cabinet.id, moduleMask);
                 StreamWriter cabiInfoFileWriter = new StreamWriter(Path.Combine(TargetFileDestination, inFileName + ".txt"));
 
                 for(int row=0;row<cabinet.ModuleRow;row++)
@@ -340,8 +340,8 @@ namespace ColorExpertLED
                         }
                         else
                         {
-                            int G_Blink_Cycle = (onemoduleColor[1].Length) - 1;
-                            for (int i = 0; i < G_Blink_Cycle; i++)
+                            int lastIndex = (onemoduleColor[1].Length) - 1;
+                            for (int i = 0; i < lastIndex; i++)
                             {
                                 string prefixR, prefixG, prefixB;
                                 prefixR = new string('0', onemoduleColor[1][i].ToString().Length);
@@ -351,10 +351,10 @@ namespace ColorExpertLED
                             }
                             {
                                 string prefixR, prefixG, prefixB;
-                                prefixR = new string('0', onemoduleColor[1][G_Blink_Cycle].ToString().Length);
-                                prefixG = new string('0', onemoduleColor[2][G_Blink_Cycle].ToString().Length);
-                                prefixB = new string('0', onemoduleColor[3][G_Blink_Cycle].ToString().Length);
-                                cabiInfoFileWriter.Write(string.Format("{0,5:" + prefixR + "},     0,     0,     0,{1,6:" + prefixG + "},     0,     0,     0,{2,6:" + prefixB + "}", onemoduleColor[1][G_Blink_Cycle], onemoduleColor[2][G_Blink_Cycle], onemoduleColor[3][G_Blink_Cycle]));
+                                prefixR = new string('0', onemoduleColor[1][lastIndex].ToString().Length);
+                                prefixG = new string('0', onemoduleColor[2][lastIndex].ToString().Length);
+                                prefixB = new string('0', onemoduleColor[3][lastIndex].ToString().Length);
+                                cabiInfoFileWriter.Write(string.Format("{0,5:" + prefixR + "},     0,     0,     0,{1,6:" + prefixG + "},     0,     0,     0,{2,6:" + prefixB + "}", onemoduleColor[1][lastIndex], onemoduleColor[2][lastIndex], onemoduleColor[3][lastIndex]));
                             }
                         }
                     }
