@@ -195,7 +195,7 @@ namespace ColorExpertLED
                         Process fileProcess = Process.CABINET_NUM;
 
                         int cabinetNum = 0;
-                        int cabinetLayoutScanLineCount = 0;
+                        int cabinetLayoutIdCount = 0;
                         int readCabinetNum = 0;
                         List<List<int>> cabinetLayourDefine = new List<List<int>>();
                         List<Cabinet> cabinetList = new List<Cabinet>();
@@ -230,11 +230,11 @@ namespace ColorExpertLED
                                     for(int fi = 5; fi < line.Length;fi++)
                                     {
                                         _layout.Add(getIntFromTextForCSVParse(line[fi]));
-                                        cabinetLayoutScanLineCount++;
+                                        cabinetLayoutIdCount++;
                                     }
                                     cabinetLayourDefine.Add(_layout);
 
-                                    if (cabinetLayoutScanLineCount>=cabinetNum)
+                                    if (cabinetLayoutIdCount>=cabinetNum)
                                     {
                                         fileProcess = Process.STR_COM_LIST;
                                     }
@@ -290,13 +290,13 @@ namespace ColorExpertLED
 
 
                         if(cabinetList.Count>0) { 
-                            int _module_W = cabinetList[0].cWidth;
-                            int _module_H = cabinetList[0].cHeight;
+                            int _cabinet_W = cabinetList[0].cWidth;
+                            int _cabinet_H = cabinetList[0].cHeight;
                             // The grid size comes from the first cabinet's size over a 1920x1080
                             // frame. For example, 480x270 cabinets give 4 columns by 4 rows. A
                             // zero width or height throws DivideByZeroException.
-                            layout.Col = 1920 / _module_W;
-                            layout.Row = 1080 / _module_H;
+                            layout.Col = 1920 / _cabinet_W;
+                            layout.Row = 1080 / _cabinet_H;
 
                             layout.genCabinetSpace();
 
