@@ -50,11 +50,11 @@ namespace ColorExpertLED
         /// </summary>
         public static void WriteLine(string str, params object[] args)
         {
-            String nowTime, nowData;
+            String nowTime, nowDate;
             DateTime now = DateTime.Now;
-            nowData = now.ToShortDateString();
+            nowDate = now.ToShortDateString();
             nowTime = String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D3}", now.Hour, now.Minute, now.Second, now.Millisecond);
-            String logStr = "[" + nowData + " " + nowTime + "] " + str;
+            String logStr = "[" + nowDate + " " + nowTime + "] " + str;
 
             // The timestamp prefix is joined to the text before formatting, so braces in str or in
             // the date text are read as format items; args fill only the placeholders inside str.
@@ -86,11 +86,11 @@ namespace ColorExpertLED
         /// </summary>
         public static void WowWriteLine(string str, params object[] args)
         {
-            String nowTime, nowData;
+            String nowTime, nowDate;
             DateTime now = DateTime.Now;
-            nowData = now.ToShortDateString();
+            nowDate = now.ToShortDateString();
             nowTime = String.Format("{0:D2}:{1:D2}:{2:D2}.{3:D3}", now.Hour, now.Minute, now.Second, now.Millisecond);
-            String logStr = "[" + nowData + " " + nowTime + "] ========================= " + str;
+            String logStr = "[" + nowDate + " " + nowTime + "] ========================= " + str;
 
             Console.WriteLine(logStr, args);
 
@@ -107,29 +107,29 @@ namespace ColorExpertLED
         /// </summary>
         public static void TraceColor(CSpotData SpotData, COLOR color)
         {
-            String AddrStr = "Red";
+            String colorName = "Red";
             if (color == COLOR.RED)
             {
-                AddrStr = "Red";
-                Logger.WriteLine(AddrStr);
+                colorName = "Red";
+                Logger.WriteLine(colorName);
                 Logger.WriteLine("Lv, (x, y) : {0:F2}, ({1:F4}, {2:F4})", SpotData.R_xyY[2], SpotData.R_xyY[0], SpotData.R_xyY[1]);
             }
             else if (color == COLOR.GREEN)
             {
-                AddrStr = "Green";
-                Logger.WriteLine(AddrStr);
+                colorName = "Green";
+                Logger.WriteLine(colorName);
                 Logger.WriteLine("Lv, (x, y) : {0:F2}, ({1:F4}, {2:F4})", SpotData.G_xyY[2], SpotData.G_xyY[0], SpotData.G_xyY[1]);
             }
             else if (color == COLOR.BLUE)
             {
-                AddrStr = "Blue";
-                Logger.WriteLine(AddrStr);
+                colorName = "Blue";
+                Logger.WriteLine(colorName);
                 Logger.WriteLine("Lv, (x, y) : {0:F2}, ({1:F4}, {2:F4})", SpotData.B_xyY[2], SpotData.B_xyY[0], SpotData.B_xyY[1]);
             }
             else if (color == COLOR.WHITE)
             {
-                AddrStr = "White";
-                Logger.WriteLine(AddrStr);
+                colorName = "White";
+                Logger.WriteLine(colorName);
                 Logger.WriteLine("Lv, (x, y) : {0:F2}, ({1:F4}, {2:F4})", SpotData.W_xyY[2], SpotData.W_xyY[0], SpotData.W_xyY[1]);
             }
         }
