@@ -35,7 +35,7 @@ namespace OpenCvSharp.Extensions
             BitmapData bd = src.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, src.PixelFormat);
             try
             {
-                CopyRows(bd.Scan0, bd.Stride, dst.Data, (long)dst.Step(), rowBytes, h);
+                CopyRows(bd.Scan0, bd.Stride, dst.Data, dst.Step(), rowBytes, h);
             }
             finally
             {
@@ -76,7 +76,7 @@ namespace OpenCvSharp.Extensions
             BitmapData bd = dst.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, format);
             try
             {
-                CopyRows(src.Data, (long)src.Step(), bd.Scan0, bd.Stride, w * src.Channels(), h);
+                CopyRows(src.Data, src.Step(), bd.Scan0, bd.Stride, w * src.Channels(), h);
             }
             finally
             {
