@@ -36,10 +36,10 @@ namespace ColorExpertLED
         /// </summary>
         public void ceil()
         {
-            this.cct = (double)Math.Ceiling(Math.Ceiling(this.cct * 10000d) / 10000d);
-            this.lv = (double)Math.Ceiling(this.lv * 100) / 100;
-            this.x = (double)Math.Ceiling(this.x * 10000) / 10000;
-            this.y = (double)Math.Ceiling(this.y * 10000) / 10000;
+            this.cct = Math.Ceiling(Math.Ceiling(this.cct * 10000d) / 10000d);
+            this.lv = Math.Ceiling(this.lv * 100) / 100;
+            this.x = Math.Ceiling(this.x * 10000) / 10000;
+            this.y = Math.Ceiling(this.y * 10000) / 10000;
         }
 
     }
