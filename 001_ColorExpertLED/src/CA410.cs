@@ -85,19 +85,19 @@ namespace ColorExpertLED
             this.bConnected = false;
         }
 
-        public override MeasureResult DoMeasurement(double[] getData)
+        public override MeasureResult DoMeasurement(double[] colorData)
         {
             MeasureResult result = new MeasureResult();
             // measure() has already shown why it failed; the run stops instead of taking the
             // zeros as a reading.
             if (!this.measure(result))
                 throw new CancelReqestException();
-            // getData must hold at least five elements, filled in the order X, Y, Z, cct, duv.
-            getData[0] = result.X;
-            getData[1] = result.Y;
-            getData[2] = result.Z;
-            getData[3] = result.cct;
-            getData[4] = result.duv;
+            // colorData must hold at least five elements, filled in the order X, Y, Z, cct, duv.
+            colorData[0] = result.X;
+            colorData[1] = result.Y;
+            colorData[2] = result.Z;
+            colorData[3] = result.cct;
+            colorData[4] = result.duv;
 
             return result;
         }

@@ -13,11 +13,11 @@ namespace ColorExpertLED
         public abstract bool connect();
         public abstract void disconnect();
 
-        public virtual MeasureResult DoMeasurement(double[] getData)
+        public virtual MeasureResult DoMeasurement(double[] colorData)
         {
             return null;
         }
-        public virtual MeasureResult DoMeasurement(float[] getData)
+        public virtual MeasureResult DoMeasurement(float[] colorData)
         {
             return null;
         }
