@@ -38,13 +38,13 @@ namespace ColorExpertLED
             base.OnLoad(e);
             progressBar.Step = 1;
 
-            // This counts groups, not cabinets. It must match the selection in DoWork: a nonzero
-            // MDC_GroupID means exactly one group, and zero means every group.
-            int CabinetCount = 0;
+            // This must match the selection in DoWork: a nonzero MDC_GroupID means exactly one
+            // group, and zero means every group.
+            int groupCount = 0;
             if (parameters.MDC_GroupID != 0)
-                CabinetCount = 1;
+                groupCount = 1;
             else
-                CabinetCount = sBox.MasterCabinets.Count;
+                groupCount = sBox.MasterCabinets.Count;
 
             switch (parameters.calibrationMode)
             {
@@ -53,16 +53,16 @@ namespace ColorExpertLED
                     // 5), and the rest covers the calibration steps. For example, MaxIteration 10
                     // with 2 groups gives (5 + 30 + 8) * 2 = 86 steps. If DoWork gains or loses a
                     // report, adjust all three formulas.
-                    progressBar.Maximum = (5 + (parameters.MaxIteration * 3) + 8) * CabinetCount;
+                    progressBar.Maximum = (5 + (parameters.MaxIteration * 3) + 8) * groupCount;
                     break;
                 case ColorimeterPage.CalibrationMode.WHITE_BALANCE:
                     // Example: MaxIteration 10 with one group gives (10 + 3 + 8) * 1 = 21 steps.
-                    progressBar.Maximum = ((parameters.MaxIteration + 3) + 8) * CabinetCount;
+                    progressBar.Maximum = ((parameters.MaxIteration + 3) + 8) * groupCount;
                     break;
                 case ColorimeterPage.CalibrationMode.GAMUT_MAPPING:
                     // Example: MaxIteration 10 with one group gives 13 + (11 + 1) * 3 + 8 = 57
                     // steps.
-                    progressBar.Maximum = ((parameters.MaxIteration + 3) + (((parameters.MaxIteration + 1) + (1)) * (3))  + 8) * CabinetCount;
+                    progressBar.Maximum = ((parameters.MaxIteration + 3) + (((parameters.MaxIteration + 1) + 1) * 3) + 8) * groupCount;
                     break;
             }
 
