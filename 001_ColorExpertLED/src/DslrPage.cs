@@ -68,8 +68,8 @@ namespace ColorExpertLED
 
             // The thumb size is the visible height over the content height. With the designer
             // sizes, 656 / 1126 is about 0.583, so the thumb is round(656 * 0.583) = 382.
-            double aaa = (double)scrollAblePanelControl1.Height / (double)flowLayoutPanel3.Height;
-            scrollAblePanelControl1.ScrollBarSize = (int)Math.Round((scrollAblePanelControl1.Size.Height) * aaa);
+            double ratio = (double)scrollAblePanelControl1.Height / flowLayoutPanel3.Height;
+            scrollAblePanelControl1.ScrollBarSize = (int)Math.Round((scrollAblePanelControl1.Size.Height) * ratio);
         }
         protected override void OnLoad(EventArgs e)
         {
@@ -114,7 +114,7 @@ namespace ColorExpertLED
             List<SBoxDevice> list = new List<SBoxDevice>();
             foreach (KeyValuePair<string, SBoxDevice> e in mainForm.SBoxs)
             {
-                list.Add((SBoxDevice)e.Value);
+                list.Add(e.Value);
             }
             if (list.Count > 0)
             {
@@ -500,13 +500,13 @@ namespace ColorExpertLED
         {
             patternForm.Size = this.PatternWindowSize;
 
-            int pattenrSizeMultiplier = pixelSizeDictionary[pixelSizeComboBox.Text];
+            int patternSizeMultiplier = pixelSizeDictionary[pixelSizeComboBox.Text];
             COLOR color = colorDictionary[calibrationModeComboBox.Text];
             // The row interval is passed before the column interval.
             patternForm.dispalyPattner(
                 int.Parse(pixelIntervalRowTextbox.Text), 
                 int.Parse(pixelIntervalColTextbox.Text), 
-                pattenrSizeMultiplier, 
+                patternSizeMultiplier, 
                 color, 
                 startRow, 
                 startCol
