@@ -503,7 +503,7 @@ namespace ColorExpertLED
             int patternSizeMultiplier = pixelSizeDictionary[pixelSizeComboBox.Text];
             COLOR color = colorDictionary[calibrationModeComboBox.Text];
             // The row interval is passed before the column interval.
-            patternForm.dispalyPattner(
+            patternForm.displayPattern(
                 int.Parse(pixelIntervalRowTextbox.Text), 
                 int.Parse(pixelIntervalColTextbox.Text), 
                 patternSizeMultiplier, 

@@ -29,7 +29,7 @@ namespace ColorExpertLED
         /// below rowInterval and start column below colInterval each block is lit exactly once.
         /// A block cut by the window edge is lit as far as the window goes.
         /// </summary>
-        public void dispalyPattner(int rowInterval, int colInterval, int size, COLOR color, int startRow, int startCol)
+        public void displayPattern(int rowInterval, int colInterval, int size, COLOR color, int startRow, int startCol)
         {
             blockSize = size;
             Bitmap pattern = newBlackBitmap();

@@ -199,7 +199,7 @@ namespace ColorExpertLED.Tests
         {
             WithPatternForm(form =>
             {
-                Ui.Run(() => form.dispalyPattner(rowInterval, colInterval, size, color, startRow, startCol));
+                Ui.Run(() => form.displayPattern(rowInterval, colInterval, size, color, startRow, startCol));
                 Expect(form, (x, y) => Lit(x, y, rowInterval, colInterval, size, startRow, startCol) ? Color.FromArgb(r, g, b) : Color.Black);
             });
         }
@@ -213,7 +213,7 @@ namespace ColorExpertLED.Tests
                 for (int startRow = 0; startRow < 2; startRow++)
                     for (int startCol = 0; startCol < 3; startCol++)
                     {
-                        Ui.Run(() => form.dispalyPattner(2, 3, 3, COLOR.WHITE, startRow, startCol));
+                        Ui.Run(() => form.displayPattern(2, 3, 3, COLOR.WHITE, startRow, startCol));
                         Color[,] shot = Shot(form);
                         for (int i = 0; i < count.Length; i++)
                             count[i % 40, i / 40] += shot[i % 40, i / 40].R / 255;
