@@ -36,8 +36,6 @@ namespace ColorExpertLED
             colorLevelTextbox.Text = "255";
             PatternWindowWidthTextBox.Text = "320";
             PatternWindowHeightTextBox.Text = "360";
-            pixelIntervalColTextbox.Text = "1";
-            pixelIntervalRowTextbox.Text = "1";
             agingTimeTextBox.Text = "4";
 
             // Combo items and dictionary keys must stay identical strings, because lookups use the
