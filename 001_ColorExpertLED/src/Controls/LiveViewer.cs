@@ -115,39 +115,39 @@ namespace ColorExpertLED.Controls
             Pen drawingPen = new Pen(Color.Red, 1.0f);
             drawingPen.DashStyle = DashStyle.DashDot;
 
-            PointF drawPoint1 = new PointF((int)(liveViewSize.Width / 3), 0);
-            PointF drawPoint2 = new PointF((int)(liveViewSize.Width / 3), (int)liveViewSize.Height);
+            PointF drawPoint1 = new PointF(liveViewSize.Width / 3, 0);
+            PointF drawPoint2 = new PointF(liveViewSize.Width / 3, liveViewSize.Height);
 
             e.Graphics.DrawLine(drawingPen, drawPoint1, drawPoint2);
 
-            drawPoint1.X = (int)(liveViewSize.Width * 2 / 3);
+            drawPoint1.X = liveViewSize.Width * 2 / 3;
             drawPoint1.Y = 0;
-            drawPoint2.X = (int)(liveViewSize.Width * 2 / 3);
-            drawPoint2.Y = (int)liveViewSize.Height;
+            drawPoint2.X = liveViewSize.Width * 2 / 3;
+            drawPoint2.Y = liveViewSize.Height;
             e.Graphics.DrawLine(drawingPen, drawPoint1, drawPoint2);
 
             drawPoint1.X = 0;
-            drawPoint1.Y = (int)(liveViewSize.Height / 3);
-            drawPoint2.X = (int)liveViewSize.Width;
-            drawPoint2.Y = (int)(liveViewSize.Height / 3);
+            drawPoint1.Y = liveViewSize.Height / 3;
+            drawPoint2.X = liveViewSize.Width;
+            drawPoint2.Y = liveViewSize.Height / 3;
             e.Graphics.DrawLine(drawingPen, drawPoint1, drawPoint2);
 
             drawPoint1.X = 0;
-            drawPoint1.Y = (int)(liveViewSize.Height * 2 / 3);
-            drawPoint2.X = (int)liveViewSize.Width;
-            drawPoint2.Y = (int)(liveViewSize.Height * 2 / 3);
+            drawPoint1.Y = liveViewSize.Height * 2 / 3;
+            drawPoint2.X = liveViewSize.Width;
+            drawPoint2.Y = liveViewSize.Height * 2 / 3;
             e.Graphics.DrawLine(drawingPen, drawPoint1, drawPoint2);
 
             drawPoint1.X = 0;
             drawPoint1.Y = 0;
-            drawPoint2.X = (int)liveViewSize.Width;
-            drawPoint2.Y = (int)liveViewSize.Height;
+            drawPoint2.X = liveViewSize.Width;
+            drawPoint2.Y = liveViewSize.Height;
             e.Graphics.DrawLine(drawingPen, drawPoint1, drawPoint2);
 
-            drawPoint1.X = (int)liveViewSize.Width;
+            drawPoint1.X = liveViewSize.Width;
             drawPoint1.Y = 0;
             drawPoint2.X = 0;
-            drawPoint2.Y = (int)liveViewSize.Height;
+            drawPoint2.Y = liveViewSize.Height;
             e.Graphics.DrawLine(drawingPen, drawPoint1, drawPoint2);
 
             Pen zoomingPen = new Pen(Color.Blue, 1.0f);
@@ -329,10 +329,10 @@ namespace ColorExpertLED.Controls
 
             cvWidth = (float)liveViewSize.Width / (float)backupOrgBmp.Width;
             cvHeight = (float)liveViewSize.Height / (float)backupOrgBmp.Height;
-            copiedArea.X = (int)(copiedArea.X / (float)cvWidth);
-            copiedArea.Y = (int)(copiedArea.Y / (float)cvHeight);
-            copiedArea.Width = (int)(copiedArea.Width / (float)cvWidth);
-            copiedArea.Height = (int)(copiedArea.Height / (float)cvHeight);
+            copiedArea.X = (int)(copiedArea.X / cvWidth);
+            copiedArea.Y = (int)(copiedArea.Y / cvHeight);
+            copiedArea.Width = (int)(copiedArea.Width / cvWidth);
+            copiedArea.Height = (int)(copiedArea.Height / cvHeight);
 
             // The previous zoom bitmap is disposed here, so receivers that keep it must take their
             // own copy.
