@@ -245,7 +245,7 @@ namespace ColorExpertLED.Controls
             Mat gray_img = new Mat(0, 0, MatType.CV_8UC3);
             Mat bitImg = new Mat(0, 0, MatType.CV_8UC3);
             Mat out_img = new Mat(0, 0, MatType.CV_8UC3);
-            Mat Output_name = new Mat(0, 0, MatType.CV_8UC3);
+            Mat light_img = new Mat(0, 0, MatType.CV_8UC3);
             Mat labels = new Mat(0, 0, MatType.CV_8UC3);
             Mat stats = new Mat(0, 0, MatType.CV_8UC3);
             Mat centroids = new Mat(0, 0, MatType.CV_8UC3);
@@ -258,7 +258,7 @@ namespace ColorExpertLED.Controls
             // Gray is copied into all three channels, so calculateLight's per-channel maximum
             // equals the gray level.
             Cv2.CvtColor(gray_img, out_img, ColorConversionCodes.GRAY2BGR);
-            out_img.CopyTo(Output_name);
+            out_img.CopyTo(light_img);
 
 
             // Label 0 is the background, so the bright spots are labels 1 to count-1. The stats
@@ -269,30 +269,30 @@ namespace ColorExpertLED.Controls
             for (int k = 1; k < componentCount; k++)
             {
 
-                int arealist = stats.At<int>(k, 4);
+                int area = stats.At<int>(k, 4);
                 int x = stats.At<int>(k, 0);
                 int y = stats.At<int>(k, 1);
                 int w = stats.At<int>(k, 2);
                 int h = stats.At<int>(k, 3);
 
-                OpenCvSharp.Point textOriginpoint;
-                OpenCvSharp.Point textBoundarypoint;
-                textOriginpoint.X = x;
-                textOriginpoint.Y = y;
-                textBoundarypoint.X = x + w;
-                textBoundarypoint.Y = y + h;
+                OpenCvSharp.Point boxTopLeft;
+                OpenCvSharp.Point boxBottomRight;
+                boxTopLeft.X = x;
+                boxTopLeft.Y = y;
+                boxBottomRight.X = x + w;
+                boxBottomRight.Y = y + h;
                 Scalar color = new Scalar(0, 255, 0);
 
-                // The boxes go only on Input_Mat, the displayed image; Output_name was copied
+                // The boxes go only on Input_Mat, the displayed image; light_img was copied
                 // earlier, so the boxes never affect the brightness.
-                Cv2.Rectangle(Input_Mat, textOriginpoint, textBoundarypoint, color, 2, LineTypes.Link8, 0);
+                Cv2.Rectangle(Input_Mat, boxTopLeft, boxBottomRight, color, 2, LineTypes.Link8, 0);
 
                 int cent_x = (x + (x + w)) / 2;
                 int cent_y = (y + (y + h)) / 2;
                 xylist[k - 1].X = k;
                 xylist[k - 1].Y = w * h;
             }
-            calculateLight(orgBmp, Output_name);
+            calculateLight(orgBmp, light_img);
 
             //live view
             if (null != tempBmp)
@@ -300,7 +300,7 @@ namespace ColorExpertLED.Controls
 
             //draw bitmap
             tempBmp = BitmapConverter.ToBitmap(Input_Mat);
-            foreach (Mat mat in new[] { Input_Mat, gray_img, bitImg, out_img, Output_name, labels, stats, centroids })
+            foreach (Mat mat in new[] { Input_Mat, gray_img, bitImg, out_img, light_img, labels, stats, centroids })
                 mat.Dispose();
 
             // Scaled into liveViewSize at the top-left, matching the overlay's coordinates.
@@ -372,14 +372,14 @@ namespace ColorExpertLED.Controls
         /// Takes the brightest channel value in the central third and reports it as 0-100, not
         /// 0-255. For 1056x704 it scans x 352..704 and y 234..468, and a peak of 200 gives 78.
         /// </summary>
-        private void calculateLight(Bitmap tempBmp, Mat sort_img)
+        private void calculateLight(Bitmap tempBmp, Mat light_img)
         {
             int start_x = (tempBmp.Width) / 3;
             int start_y = (tempBmp.Height) / 3;
             int width_x = (tempBmp.Width) / 3;
             int height_y = (tempBmp.Height) / 3;
 
-            Vec3b test;
+            Vec3b pixel;
             byte max_value = 0;
 
             // Both bounds are inclusive; 2*(size/3) stays below any nonzero size.
@@ -387,10 +387,10 @@ namespace ColorExpertLED.Controls
             {
                 for (int j = start_x; j <= start_x + width_x; j++)
                 {
-                    test = sort_img.Get<Vec3b>(i, j);
-                    max_value = returnMaxValue(test.Item0, max_value);
-                    max_value = returnMaxValue(test.Item1, max_value);
-                    max_value = returnMaxValue(test.Item2, max_value);
+                    pixel = light_img.Get<Vec3b>(i, j);
+                    max_value = returnMaxValue(pixel.Item0, max_value);
+                    max_value = returnMaxValue(pixel.Item1, max_value);
+                    max_value = returnMaxValue(pixel.Item2, max_value);
                 }
             }
             max_value = (byte)((((double)max_value) / 255.0) * 100.0);
